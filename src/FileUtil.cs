@@ -32,7 +32,7 @@ namespace AndroidSkinTool
         private const string KDefaultBackFile = "default_back.png";
         public const string KSettingFileName = "setting.xml";
         private const string KSettingDefaultFile = "setting_default.xml";
-        public const string KPathSplit = @"\";
+        public static readonly string KPathSplit = Path.DirectorySeparatorChar.ToString();
         private const string KSkinNameExtend = ".mja";
         private const string KTempFolder = "temp";
         private const string KFontFolder = "fonts";
@@ -186,13 +186,13 @@ namespace AndroidSkinTool
         }
 
         /// <summary>
-        /// Expects a path without a trailing backslash. For example, "C:\skins\rain" gives skin
+        /// Expects a path without a trailing separator. For example, "C:\skins\rain" gives skin
         /// path "C:\skins\rain\" and name "rain.mja".
         /// </summary>
         public static void setSkinPath(string path)
         {
-            mSkinPath = path + @"\";
-            int pos = path.LastIndexOf(@"\");
+            mSkinPath = path + KPathSplit;
+            int pos = path.LastIndexOf(KPathSplit);
             mSkinName = path.Substring(pos + 1);
             mSkinName = mSkinName + ".mja";
         }
@@ -223,7 +223,7 @@ namespace AndroidSkinTool
             {
                 Directory.CreateDirectory("temp");
             }
-            mTempDir = mSkinToolPath + "temp" + @"\";
+            mTempDir = mSkinToolPath + "temp" + KPathSplit;
             return mTempDir;
         }
 
@@ -236,7 +236,7 @@ namespace AndroidSkinTool
             {
                 Directory.CreateDirectory("fonts");
             }
-            string path = mSkinToolPath + "fonts" + @"\";
+            string path = mSkinToolPath + "fonts" + KPathSplit;
             return path;
         }
 
@@ -246,8 +246,8 @@ namespace AndroidSkinTool
         /// </summary>
         public static void init()
         {
-            mSkinToolPath = Directory.GetCurrentDirectory() + @"\";
-            mSkinElementPath = mSkinToolPath + "皮肤素材" + @"\";
+            mSkinToolPath = Directory.GetCurrentDirectory() + KPathSplit;
+            mSkinElementPath = mSkinToolPath + "皮肤素材" + KPathSplit;
         }
 
         public static string getSkinToolPath()
@@ -257,7 +257,7 @@ namespace AndroidSkinTool
 
         public static string getDefaultBackPicPath()
         {
-            return (mSkinToolPath + "皮肤素材" + @"\" + "default_back.png");
+            return (mSkinToolPath + "皮肤素材" + KPathSplit + "default_back.png");
         }
 
         public static string getSkinElementPath()

@@ -30,7 +30,7 @@ namespace AndroidSkinTool
         public bool mUseOrgWeatherIcon = false;
         public bool mUseOrgNumberIcon = false;
         public bool mUseOrgBackground = false;
-        public TWidgetStyle mWidgetStyle = TWidgetStyle.EWidgetNone;
+        public TWidgetStyle mWidgetStyle = TWidgetStyle.EWidgetStyleNone;
         public bool m_UseColorMask = false;
         /// <summary>
         /// 0xFFFFFF is 16777215, with no alpha byte. Alpha is kept separately below.

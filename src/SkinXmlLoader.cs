@@ -618,8 +618,8 @@ namespace AndroidSkinTool
         }
         /// <summary>
         /// Builds a layout for destScreenType from the one at previewScreenType, scaled by the
-        /// widget width ratio. If no source layout exists, an empty SkinInfo is returned with the
-        /// default resolution. Returns null only when there is no preview resolution.
+        /// widget width ratio. If no source layout exists, an empty SkinInfo for destScreenType is
+        /// returned. Returns null only when there is no preview resolution.
         /// </summary>
         public SkinInfo generateNewSkinAccordingToScreenType(TScreenType previewScreenType, TScreenType destScreenType, TWidgetStyle widgetStyle)
         {
@@ -638,6 +638,7 @@ namespace AndroidSkinTool
                 info2 = new SkinInfo(skin, destScreenType);
             }
             info2.mWidgetStyle = widgetStyle;
+            info2.mScreenType = destScreenType;
             info2.DoScale(this.GetScaleValue(widgetStyle, previewScreenType, destScreenType));
             return info2;
         }

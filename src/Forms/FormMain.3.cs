@@ -69,7 +69,7 @@ namespace AndroidSkinTool.Forms
                         if (this.mSkinXmlLoader.mSkinEngineVersion >= 6.1f)
                         {
                             Stream stream = null;
-                            if (!this.developerMode)
+                            if (!developerMode)
                             {
                                 if (!this.mCurSkinInfo.mUseOrgBackground)
                                 {
@@ -260,7 +260,7 @@ namespace AndroidSkinTool.Forms
                             if (this.mSkinXmlLoader.mSkinEngineVersion >= 6.1f)
                             {
                                 Stream stream2 = null;
-                                if (!this.developerMode)
+                                if (!developerMode)
                                 {
                                     // The decryption fallback below mirrors the background pass,
                                     // but it is keyed on useOrgRes instead of mUseOrgBackground.
@@ -351,7 +351,7 @@ namespace AndroidSkinTool.Forms
                 textInfo.mRealShowText = TextAbout.replaceKeyToExample(textInfo.mUserSettingText);
                 StringFormat stringFormat = new StringFormat();
                 stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
-                if (SkinInfo.DirectionType.DT_HORZ == textInfo.m_DirecitonType)
+                if (SkinInfo.DirectionType.Horizontal == textInfo.m_DirecitonType)
                 {
                     stringFormat.FormatFlags &= ~ (StringFormatFlags.DirectionVertical);
                 }
@@ -364,7 +364,7 @@ namespace AndroidSkinTool.Forms
                 // Android places text by its baseline and GDI+ by its top-left corner. The
                 // constant 60 and ANDROID_TO_WIN_TEXT times the measured height move the point up
                 // to match.
-                location.Y = (textInfo.mY + textInfo.m_ShadowOffsetY) * WidgetInfo.getDrawScaleX() + 60f - sizeF.Height * this.ANDROID_TO_WIN_TEXT;
+                location.Y = (textInfo.mY + textInfo.m_ShadowOffsetY) * WidgetInfo.getDrawScaleX() + 60f - sizeF.Height * ANDROID_TO_WIN_TEXT;
                 if (SkinInfo.AlignType.AT_LEFT == textInfo.m_Align)
                 {
                     stringFormat.Alignment = System.Drawing.StringAlignment.Near;
@@ -413,7 +413,7 @@ namespace AndroidSkinTool.Forms
                 this.mMyFont = new Font(this.mFontFamily, fontSize, fontStyle2, GraphicsUnit.Pixel);
                 StringFormat stringFormat2 = new StringFormat();
                 stringFormat2.LineAlignment = System.Drawing.StringAlignment.Center;
-                if (SkinInfo.DirectionType.DT_HORZ == textInfo.m_DirecitonType)
+                if (SkinInfo.DirectionType.Horizontal == textInfo.m_DirecitonType)
                 {
                     stringFormat2.FormatFlags &= ~ (StringFormatFlags.DirectionVertical);
                 }
@@ -422,12 +422,12 @@ namespace AndroidSkinTool.Forms
                     stringFormat2.FormatFlags |= StringFormatFlags.DirectionVertical;
                 }
                 SizeF sizeF2 = this.mTextGraphics.MeasureString(textInfo.mRealShowText, this.mMyFont, 10000, stringFormat2);
-                location.Y = textInfo.mY * WidgetInfo.getDrawScaleX() + 60f - sizeF2.Height * this.ANDROID_TO_WIN_TEXT;
+                location.Y = textInfo.mY * WidgetInfo.getDrawScaleX() + 60f - sizeF2.Height * ANDROID_TO_WIN_TEXT;
                 // tfShowPos is the top-left of the hit and highlight box. DrawString uses location
                 // as an anchor that depends on the alignment, so the box is shifted by the
                 // measured size to cover the text. For Far alignment it moves left by the full
                 // width.
-                if (SkinInfo.DirectionType.DT_HORZ == textInfo.m_DirecitonType)
+                if (SkinInfo.DirectionType.Horizontal == textInfo.m_DirecitonType)
                 {
                     // For horizontal text, the top of the box is raised by two thirds of the font
                     // size, because of the vertical centring set by LineAlignment.Center.
@@ -487,7 +487,7 @@ namespace AndroidSkinTool.Forms
                 if (textInfo.isHighLighted() && !this.mNeedRemoveHighlight)
                 {
                     float heightTrim = 0f;
-                    if (SkinInfo.DirectionType.DT_HORZ == textInfo.m_DirecitonType)
+                    if (SkinInfo.DirectionType.Horizontal == textInfo.m_DirecitonType)
                     {
                         heightTrim = sizeF2.Height / 6f;
                     }

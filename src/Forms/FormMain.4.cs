@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using ICSharpCode.SharpZipLib.Zip;
-using AndroidSkinTool.OI;
 using System.Configuration;
 
 namespace AndroidSkinTool.Forms

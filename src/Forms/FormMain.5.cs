@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
-using AndroidSkinTool.Utils;
 
 namespace AndroidSkinTool.Forms
 {

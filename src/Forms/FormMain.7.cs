@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Xml.Serialization;
-using AndroidSkinTool.Languages;
 using AndroidSkinTool;
 
 namespace AndroidSkinTool.Forms

@@ -1,0 +1,74 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AndroidSkinTool.Forms;
+using Xunit;
+
+namespace AndroidSkinTool.Tests
+{
+    /// <summary>
+    /// Jobs 1 to 3: the start dialog, new skins and opening skins.
+    /// </summary>
+    public class SkinFolderTests
+    {
+        [Fact]
+        public void Start_ShowsTheSkinFolderDialogListingSkinFoldersOnly()
+        {
+            Ui.Run(tool =>
+            {
+                Directory.CreateDirectory(Path.Combine(tool, "old"));
+                File.WriteAllText(Path.Combine(tool, "old", "setting.xml"), "");
+                Directory.CreateDirectory(Path.Combine(tool, "notes"));
+                File.WriteAllText(Path.Combine(tool, "system", "setting.xml"), "");
+                object[] listed = null;
+                FormMain main = Ui.Start(form =>
+                {
+                    Assert.IsType<FormSkinDir>(form);
+                    listed = Ui.Find<ListBox>(form, "lstSkinDirs").Items.Cast<object>().ToArray();
+                    Ui.Find<Button>(form, "btnCancel").PerformClick();
+                });
+                Assert.Equal(new object[] { "old" }, listed);
+                Assert.True(main.Visible);
+                Assert.False(Ui.Get<GroupBox>(main, "gbUnitsShow").Enabled);
+            });
+        }
+
+        [Fact]
+        public void NewSkin_CopiesTheTemplateAndWritesEncryptedSettings()
+        {
+            Ui.Run(tool =>
+            {
+                FormMain main = Ui.StartWithNewSkin("rain");
+                string skin = Path.Combine(tool, "rain");
+                Assert.True(File.Exists(Path.Combine(skin, "n0.png")));
+                Assert.NotEqual('<', (char)File.ReadAllBytes(Path.Combine(skin, "setting.xml"))[0]);
+                Assert.Contains("Name=\"rain\"", Ui.SettingXml(skin));
+                ListBox resolutions = Ui.Get<ListBox>(main, "listBoxResolution");
+                ListBox styles = Ui.Get<ListBox>(main, "lstSupportStyle");
+                Assert.Equal(11, resolutions.Items.Count);
+                Assert.Equal("640*960", resolutions.SelectedItem);
+                Assert.Equal(new object[] { "4x1", "4x2" }, styles.Items.Cast<object>().ToArray());
+                Assert.Equal("4x2", styles.SelectedItem);
+            });
+        }
+    
+        [Fact]
+        public void OpenSkin_BringsBackTheSavedListsAndElements()
+        {
+            Ui.Run(tool =>
+            {
+                FormMain main = Ui.StartWithNewSkin("rain");
+                main.appendTextField(Ui.Field("$date_year"));
+                main.AddBmpToList(TBmpType.ETypeTimeHourTens);
+                Ui.Get<Button>(main, "btnSaveSkin").PerformClick();
+                main.Dispose();
+
+                main = Ui.StartWithSkin("rain");
+                Assert.Equal(11, Ui.Get<ListBox>(main, "listBoxResolution").Items.Count);
+                Assert.Equal(new object[] { "『单独年份』" }, Ui.Get<ListBox>(main, "lstTextUnits").Items.Cast<object>().ToArray());
+                Assert.Equal(new object[] { "小时-十位数" }, Ui.Get<ListBox>(main, "lstBmpUnits").Items.Cast<object>().ToArray());
+                Assert.NotEqual('<', (char)File.ReadAllBytes(Path.Combine(tool, "rain", "setting.xml"))[0]);
+            });
+        }
+    }
+}
