@@ -51,7 +51,7 @@ namespace AndroidSkinTool.Forms
 
                 // Files picked from outside the skin directory are copied into it under their
                 // short name, so the package can find them by that name.
-                if (!FileUtil.getSkinPath().Contains(dirInPath))
+                if (!FileUtil.getSkinPath().Equals(dirInPath + FileUtil.KPathSplit))
                 {
                     string customeBitmapPath = "";
                     selectedBmpInfo.mCusTomBmpName = dlg.SafeFileName;

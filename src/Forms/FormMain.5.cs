@@ -474,7 +474,7 @@ namespace AndroidSkinTool.Forms
             // mFontFamily and Gl.Typeface keep their previous values.
             if (mPfc.Families.Length > cb_Font.SelectedIndex)
             {
-                mFontFamily = mPfc.Families[cb_Font.SelectedIndex];
+                mFontFamily = DrawableFamily(mPfc.Families[cb_Font.SelectedIndex]);
                 Gl.Typeface = cb_Font.SelectedItem.ToString();
                 // The first entry still supplies a family for drawing, but it is stored as an
                 // empty typeface name.

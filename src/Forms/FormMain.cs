@@ -373,7 +373,7 @@ namespace AndroidSkinTool.Forms
             if (cb_Font.Items.Count > 0 && cb_Font.SelectedIndex == -1)
             {
                 cb_Font.SelectedIndex = 0;
-                mFontFamily = mPfc.Families[0];
+                mFontFamily = DrawableFamily(mPfc.Families[0]);
             }
             mInit = false;
         }
@@ -399,7 +399,7 @@ namespace AndroidSkinTool.Forms
                         if (Gl.Typeface == fontFileName)
                         {
                             cb_Font.SelectedItem = fontFileName;
-                            mFontFamily = mPfc.Families.Last();
+                            mFontFamily = DrawableFamily(mPfc.Families.Last());
                         }
                     }
                 }
@@ -408,6 +408,25 @@ namespace AndroidSkinTool.Forms
             catch (Exception fileError)  //如字体文件无法被加载
             {
                 MessageBox.Show(fileError.Message + fontFile);
+            }
+        }
+
+        /// <summary>
+        /// Mono's libgdiplus draws the text of a private font collection's family as boxes of one
+        /// size, while an installed font of the same name draws as it should. The installed family
+        /// is taken where there is one; elsewhere the private family stays. Windows throws for a
+        /// name that is not installed, Mono answers with another family.
+        /// </summary>
+        private static FontFamily DrawableFamily(FontFamily family)
+        {
+            try
+            {
+                FontFamily installed = new FontFamily(family.Name);
+                return installed.Name == family.Name ? installed : family;
+            }
+            catch (ArgumentException)
+            {
+                return family;
             }
         }
 
