@@ -70,5 +70,28 @@ namespace AndroidSkinTool.Tests
                 Assert.NotEqual('<', (char)File.ReadAllBytes(Path.Combine(tool, "rain", "setting.xml"))[0]);
             });
         }
+    
+        [Fact]
+        public void OpenSkin_UnpackedFromAnMjaWithItsEncryptedPictures()
+        {
+            Ui.Run(tool =>
+            {
+                FormMain main = SkinFileTests.SkinWithEveryKindOfElement(tool);
+                string mja = Path.Combine(tool, "out", "rain.mja");
+                Directory.CreateDirectory(Path.GetDirectoryName(mja));
+                SkinFileTests.Pack(main, mja, "");
+                string unpacked = Path.Combine(tool, "fromMja");
+                new ICSharpCode.SharpZipLib.Zip.FastZip().ExtractZip(mja, unpacked, null);
+
+                FileUtil.setSkinPath(unpacked);
+                main.reOpenSkinDir();
+                Assert.False(File.Exists(Path.Combine(unpacked, "verify.xml")));
+                Assert.Equal(11, Ui.Get<ListBox>(main, "listBoxResolution").Items.Count);
+                Assert.Equal(new object[] { "『单独年份』" }, Ui.Get<ListBox>(main, "lstTextUnits").Items.Cast<object>().ToArray());
+                Assert.Equal(new object[] { "背景", "自定义图片" }, Ui.Get<ListBox>(main, "lstBmpUnits").Items.Cast<object>().ToArray());
+                Assert.Equal(System.Drawing.Color.FromArgb(0x20, 0x20, 0x40), Ui.Get<System.Drawing.Bitmap>(main, "mBmpBuffer").GetPixel(100, 100));
+                Assert.Contains("TextKey=\"$date_year\"", Ui.SettingXml(unpacked));
+            });
+        }
     }
 }
