@@ -67,7 +67,6 @@ namespace AndroidSkinTool.Forms
             // lstCategory
             // 
             this.lstCategory.FormattingEnabled = true;
-            this.lstCategory.ItemHeight = 12;
             this.lstCategory.Location = new System.Drawing.Point(12, 12);
             this.lstCategory.Name = "lstCategory";
             this.lstCategory.Size = new System.Drawing.Size(110, 232);
@@ -77,7 +76,6 @@ namespace AndroidSkinTool.Forms
             // lstTypes
             // 
             this.lstTypes.FormattingEnabled = true;
-            this.lstTypes.ItemHeight = 12;
             this.lstTypes.Location = new System.Drawing.Point(130, 12);
             this.lstTypes.Name = "lstTypes";
             this.lstTypes.Size = new System.Drawing.Size(190, 232);

@@ -100,7 +100,6 @@ namespace AndroidSkinTool.Forms
             // lstCategory
             // 
             this.lstCategory.FormattingEnabled = true;
-            this.lstCategory.ItemHeight = 12;
             this.lstCategory.Location = new System.Drawing.Point(12, 12);
             this.lstCategory.Name = "lstCategory";
             this.lstCategory.Size = new System.Drawing.Size(130, 232);
@@ -110,7 +109,6 @@ namespace AndroidSkinTool.Forms
             // lstFields
             // 
             this.lstFields.FormattingEnabled = true;
-            this.lstFields.ItemHeight = 12;
             this.lstFields.Location = new System.Drawing.Point(150, 12);
             this.lstFields.Name = "lstFields";
             this.lstFields.Size = new System.Drawing.Size(230, 232);

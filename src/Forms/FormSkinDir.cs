@@ -83,7 +83,6 @@ namespace AndroidSkinTool.Forms
             // lstSkinDirs
             // 
             this.lstSkinDirs.FormattingEnabled = true;
-            this.lstSkinDirs.ItemHeight = 12;
             this.lstSkinDirs.Location = new System.Drawing.Point(12, 28);
             this.lstSkinDirs.Name = "lstSkinDirs";
             this.lstSkinDirs.Size = new System.Drawing.Size(260, 184);

@@ -193,8 +193,15 @@ namespace AndroidSkinTool.Tests
                 ListBox pictures = Ui.Get<ListBox>(main, "lstBmpUnits");
                 Ui.Expect(Ui.Choose("btnOK", "lstCategory", "时钟", "lstTypes", "小时-十位数"));
                 Ui.Get<Button>(main, "btnAddBmpUnit").PerformClick();
-                Assert.Equal(TBmpType.ETypeTimeHourTens, Current(main).mBmpDrawList[0].getBmpType());
-                Assert.Equal(60, Current(main).mBmpDrawList[0].mWidth);
+                BmpInfo digit = Current(main).mBmpDrawList[0];
+                Assert.Equal(TBmpType.ETypeTimeHourTens, digit.getBmpType());
+                Assert.Equal(60, digit.mWidth);
+                Ui.Get<NumericUpDown>(main, "ncd_width").Value = 120;
+                Assert.Equal(180, digit.mHeight);
+                Ui.Get<ComboBox>(main, "cbPicCategory").SelectedItem = "天气图标";
+                Ui.Get<ComboBox>(main, "cb_type").SelectedItem = "实况图标";
+                Assert.Equal(TBmpType.ETypeWeatherIconCur, digit.getBmpType());
+                Assert.Equal("实况图标", pictures.Items[0]);
 
                 string logo = Path.Combine(tool, "logo.png");
                 using (var bitmap = new Bitmap(30, 20))
@@ -203,7 +210,7 @@ namespace AndroidSkinTool.Tests
                 }
                 Ui.Expect(Ui.Choose("btnOK", "lstCategory", "自定义图片", "lstTypes", "自定义图片"), Ui.FileName(logo));
                 Ui.Get<Button>(main, "btnAddBmpUnit").PerformClick();
-                Assert.Equal(new object[] { "小时-十位数", "自定义图片" }, pictures.Items.Cast<object>().ToArray());
+                Assert.Equal(new object[] { "实况图标", "自定义图片" }, pictures.Items.Cast<object>().ToArray());
                 BmpInfo custom = Current(main).mBmpDrawList[1];
                 Assert.Equal("logo.png", custom.mCusTomBmpName);
                 Assert.Equal(30, custom.mWidth);

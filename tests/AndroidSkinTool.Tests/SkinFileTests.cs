@@ -53,6 +53,16 @@ namespace AndroidSkinTool.Tests
                 Assert.NotEqual(Color.Red.ToArgb(), preview.GetPixel(4, 150).ToArgb());
                 Ui.Get<Button>(main, "btnRefresh").PerformClick();
                 Assert.Equal(Color.Red.ToArgb(), preview.GetPixel(4, 150).ToArgb());
+
+                string picture = Path.Combine(tool, "back.png");
+                using (var bitmap = new Bitmap(36, 60))
+                {
+                    Graphics.FromImage(bitmap).Clear(Color.Green);
+                    bitmap.Save(picture);
+                }
+                Ui.Expect(Ui.FileName(picture));
+                Ui.Get<Button>(main, "btnSelectBg").PerformClick();
+                Assert.Equal(Color.Green.ToArgb(), preview.GetPixel(180, 450).ToArgb());
             });
         }
 
@@ -180,15 +190,23 @@ namespace AndroidSkinTool.Tests
         }
 
         [Fact]
-        public void Generate5x1From4x1_CopiesTheLayoutAndTheBackground()
+        public void GenerateMenu_ScalesToOtherResolutionsAndMakes5x1From4x1()
         {
             Ui.Run(tool =>
             {
                 FormMain main = Ui.StartWithNewSkin("rain");
                 ListBox styles = Ui.Get<ListBox>(main, "lstSupportStyle");
+                ListBox resolutions = Ui.Get<ListBox>(main, "listBoxResolution");
                 styles.SelectedItem = "4x1";
                 main.appendTextField(Ui.Field("$date_year"));
                 Ui.Get<NumericUpDown>(main, "ncd_x").Value = 100;
+                Ui.Expect(Ui.Answer(DialogResult.Yes), Ui.Answer(DialogResult.OK));
+                Ui.Get<ToolStripMenuItem>(main, "generateThisResolution").PerformClick();
+                Assert.StartsWith("成功", Ui.Messages.Last());
+                resolutions.SelectedItem = "320*480";
+                Assert.Equal(50, Current(main).mTextDrawList.Single().mX);
+                resolutions.SelectedItem = "640*960";
+
                 Ui.Expect(form =>
                 {
                     Ui.Find<CheckedListBox>(form, "clbWidgetStyles").SetItemChecked(2, true);
@@ -203,7 +221,7 @@ namespace AndroidSkinTool.Tests
                 Assert.Equal(File.ReadAllBytes(Path.Combine(tool, "rain", "widget_4x1_bkg.png")), File.ReadAllBytes(Path.Combine(tool, "rain", "widget_5x1_bkg.png")));
                 styles.SelectedItem = "5x1";
                 Assert.Equal(100, Current(main).mTextDrawList.Single().mX);
-                Ui.Get<ListBox>(main, "listBoxResolution").SelectedItem = "320*480";
+                resolutions.SelectedItem = "320*480";
                 Assert.Equal(50, Current(main).mTextDrawList.Single().mX);
             });
         }
