@@ -14,11 +14,6 @@ namespace AndroidSkinTool.Tests
     /// </summary>
     public class LayoutTests
     {
-        private static SkinInfo Current(FormMain main)
-        {
-            return Ui.Get<SkinInfo>(main, "mCurSkinInfo");
-        }
-
         [Fact]
         public void ScreenTypeDialog_RemovedResolutionLeavesTheListAndTheSavedSkin()
         {
@@ -106,11 +101,11 @@ namespace AndroidSkinTool.Tests
                 });
                 Ui.Get<Button>(main, "buttonAddResolution").PerformClick();
                 Ui.Get<ListBox>(main, "listBoxResolution").SelectedItem = "320*480";
-                Assert.Equal(TScreenType.EScreen_320x480, Current(main).mScreenType);
-                Assert.Equal(50, Current(main).mTextDrawList.Single().mX);
+                Assert.Equal(TScreenType.EScreen_320x480, Ui.Current(main).mScreenType);
+                Assert.Equal(50, Ui.Current(main).mTextDrawList.Single().mX);
                 Assert.Equal("插件尺寸大小:320x190", Ui.Get<Label>(main, "widgetDimensDesc").Text);
                 Ui.Get<ListBox>(main, "listBoxResolution").SelectedItem = "640*960";
-                Assert.Equal(100, Current(main).mTextDrawList.Single().mX);
+                Assert.Equal(100, Ui.Current(main).mTextDrawList.Single().mX);
             });
         }
 
@@ -135,15 +130,15 @@ namespace AndroidSkinTool.Tests
                 Ui.Expect(Ui.Choose("btnOK", "lstCategory", "日期", "lstFields", "『单独年份』"));
                 Ui.Get<Button>(main, "btnAddField").PerformClick();
                 Assert.Equal("『日期格式1』 『单独年份』", texts.Items[0]);
-                Assert.Equal("$date_short_type1 $date_year", Current(main).mTextDrawList[0].mUserSettingText);
+                Assert.Equal("$date_short_type1 $date_year", Ui.Current(main).mTextDrawList[0].mUserSettingText);
 
                 Ui.Get<TextBox>(main, "tbTextKey").Text = "今年『单独年份』";
-                Assert.Equal("今年$date_year", Current(main).mTextDrawList[0].mUserSettingText);
+                Assert.Equal("今年$date_year", Ui.Current(main).mTextDrawList[0].mUserSettingText);
                 Assert.Equal("今年『单独年份』", texts.Items[0]);
 
                 Ui.Raise(texts, "OnKeyUp", new KeyEventArgs(Keys.Delete));
                 Assert.Empty(texts.Items);
-                Assert.Empty(Current(main).mTextDrawList);
+                Assert.Empty(Ui.Current(main).mTextDrawList);
             });
         }
 
@@ -193,7 +188,7 @@ namespace AndroidSkinTool.Tests
                 ListBox pictures = Ui.Get<ListBox>(main, "lstBmpUnits");
                 Ui.Expect(Ui.Choose("btnOK", "lstCategory", "时钟", "lstTypes", "小时-十位数"));
                 Ui.Get<Button>(main, "btnAddBmpUnit").PerformClick();
-                BmpInfo digit = Current(main).mBmpDrawList[0];
+                BmpInfo digit = Ui.Current(main).mBmpDrawList[0];
                 Assert.Equal(TBmpType.ETypeTimeHourTens, digit.getBmpType());
                 Assert.Equal(60, digit.mWidth);
                 Ui.Get<NumericUpDown>(main, "ncd_width").Value = 120;
@@ -211,7 +206,7 @@ namespace AndroidSkinTool.Tests
                 Ui.Expect(Ui.Choose("btnOK", "lstCategory", "自定义图片", "lstTypes", "自定义图片"), Ui.FileName(logo));
                 Ui.Get<Button>(main, "btnAddBmpUnit").PerformClick();
                 Assert.Equal(new object[] { "实况图标", "自定义图片" }, pictures.Items.Cast<object>().ToArray());
-                BmpInfo custom = Current(main).mBmpDrawList[1];
+                BmpInfo custom = Ui.Current(main).mBmpDrawList[1];
                 Assert.Equal("logo.png", custom.mCusTomBmpName);
                 Assert.Equal(30, custom.mWidth);
                 Assert.True(File.Exists(Path.Combine(tool, "rain", "logo.png")));
@@ -232,8 +227,8 @@ namespace AndroidSkinTool.Tests
                 FormMain main = Ui.StartWithNewSkin("rain");
                 main.appendTextField(Ui.Field("$date_year"));
                 main.AddBmpToList(TBmpType.ETypeTimeHourTens);
-                BmpInfo digit = Current(main).mBmpDrawList[0];
-                TextInfo text = Current(main).mTextDrawList[0];
+                BmpInfo digit = Ui.Current(main).mBmpDrawList[0];
+                TextInfo text = Ui.Current(main).mTextDrawList[0];
 
                 Ui.Call(main, "ProcessDialogKey", Keys.Right);
                 Assert.Equal(2, digit.mX);
@@ -264,8 +259,8 @@ namespace AndroidSkinTool.Tests
                 FormMain main = Ui.StartWithNewSkin("rain");
                 main.AddBmpToList(TBmpType.ETypeTimeHourTens);
                 main.AddBmpToList(TBmpType.ETypeTimeAMPM);
-                BmpInfo digit = Current(main).mBmpDrawList[0];
-                BmpInfo ampm = Current(main).mBmpDrawList[1];
+                BmpInfo digit = Ui.Current(main).mBmpDrawList[0];
+                BmpInfo ampm = Ui.Current(main).mBmpDrawList[1];
                 digit.mX = 10;
                 digit.mY = 40;
                 ampm.mX = 200;
@@ -293,7 +288,7 @@ namespace AndroidSkinTool.Tests
             {
                 FormMain main = Ui.StartWithNewSkin("rain");
                 main.AddBmpToList(TBmpType.ETypeTimeHourTens);
-                BmpInfo digit = Current(main).mBmpDrawList[0];
+                BmpInfo digit = Ui.Current(main).mBmpDrawList[0];
                 digit.mX = 100;
                 Ui.Get<Button>(main, "btnAllIncrease").PerformClick();
                 Assert.Equal(110, digit.mX);

@@ -72,7 +72,7 @@ namespace AndroidSkinTool.Tests
                 main.Dispose();
 
                 main = Ui.StartWithSkin("rain");
-                TextInfo text = Ui.Get<SkinInfo>(main, "mCurSkinInfo").mTextDrawList.Single();
+                TextInfo text = Ui.Current(main).mTextDrawList.Single();
                 Assert.Equal(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline, text.mFontStyle);
                 Assert.Equal(SkinInfo.AlignType.AT_MID, text.m_Align);
                 Assert.Equal(SkinInfo.DirectionType.Vertical, text.m_DirecitonType);

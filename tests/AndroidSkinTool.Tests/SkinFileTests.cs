@@ -17,11 +17,6 @@ namespace AndroidSkinTool.Tests
     /// </summary>
     public class SkinFileTests
     {
-        private static SkinInfo Current(FormMain main)
-        {
-            return Ui.Get<SkinInfo>(main, "mCurSkinInfo");
-        }
-
         [Fact]
         public void OfficialElements_BackgroundComesFromTheElementFolderWhenTicked()
         {
@@ -33,7 +28,7 @@ namespace AndroidSkinTool.Tests
                 Assert.Equal(Color.FromArgb(0x20, 0x20, 0x40), preview.GetPixel(100, 100));
                 Ui.Get<CheckBox>(main, "cbUseOrgBackground").Checked = true;
                 Assert.Equal(Color.FromArgb(0xa0, 0x60, 0x31), preview.GetPixel(100, 100));
-                Assert.True(Current(main).mUseOrgBackground);
+                Assert.True(Ui.Current(main).mUseOrgBackground);
             });
         }
 
@@ -204,7 +199,7 @@ namespace AndroidSkinTool.Tests
                 Ui.Get<ToolStripMenuItem>(main, "generateThisResolution").PerformClick();
                 Assert.StartsWith("成功", Ui.Messages.Last());
                 resolutions.SelectedItem = "320*480";
-                Assert.Equal(50, Current(main).mTextDrawList.Single().mX);
+                Assert.Equal(50, Ui.Current(main).mTextDrawList.Single().mX);
                 resolutions.SelectedItem = "640*960";
 
                 Ui.Expect(form =>
@@ -220,9 +215,9 @@ namespace AndroidSkinTool.Tests
                 Assert.StartsWith("成功", Ui.Messages.Last());
                 Assert.Equal(File.ReadAllBytes(Path.Combine(tool, "rain", "widget_4x1_bkg.png")), File.ReadAllBytes(Path.Combine(tool, "rain", "widget_5x1_bkg.png")));
                 styles.SelectedItem = "5x1";
-                Assert.Equal(100, Current(main).mTextDrawList.Single().mX);
+                Assert.Equal(100, Ui.Current(main).mTextDrawList.Single().mX);
                 resolutions.SelectedItem = "320*480";
-                Assert.Equal(50, Current(main).mTextDrawList.Single().mX);
+                Assert.Equal(50, Ui.Current(main).mTextDrawList.Single().mX);
             });
         }
 
