@@ -260,6 +260,7 @@ namespace AndroidSkinTool
                     iconName = "w_amw.png";
                     break;
                 case TBmpType.ETypeTimeColon:
+                case TBmpType.ETypeTimeColonAuto:
                     isOrgIcon = Gl.mUseOrgNumIcon;
                     iconName = "colon_b.png";
                     break;

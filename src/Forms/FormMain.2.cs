@@ -152,6 +152,9 @@ namespace AndroidSkinTool.Forms
                 {
                     FileUtil.deleteIfNoNull(FileUtil.getSkinPath() + "verify.xml");
                 }
+                Gl.mAuthorName = mSkinXmlLoader.mAuthorName;
+                Gl.mDesp = mSkinXmlLoader.mDesp;
+                Gl.mSkinName = mSkinXmlLoader.mSkinName;
                 // The fonts are loaded while they are still decrypted on disk. Outside developer
                 // mode they are encrypted again right after.
                 LoadFont(true);
@@ -544,6 +547,7 @@ namespace AndroidSkinTool.Forms
                     file = tFilePath + "n8.png";
                     break;
                 case TBmpType.ETypeTimeColon:
+                case TBmpType.ETypeTimeColonAuto:
                     if (mCurSkinInfo.mUseOrgNumberIcon)
                     {
                         tFilePath = FileUtil.getSkinElementPath();
@@ -829,12 +833,14 @@ namespace AndroidSkinTool.Forms
             TextInfo info = new TextInfo();
             info.mUserSettingText = newInfo.mKey;
             mCurSkinInfo.mTextDrawList.Add(info);
+            NowClickBtn = null;
            
             lstTextUnits.Items.Add(TextAbout.replaceKeyToDesp(info.mUserSettingText));
             int index = lstTextUnits.Items.Count - 1;
             // Count is at least 1 here, because an item was just added.
             if (lstTextUnits.Items.Count > 0)
             {
+                lstTextUnits.ClearSelected();
                 lstTextUnits.SelectedIndex = index;
             }
             saveTextInfoAndReDraw();
@@ -873,9 +879,6 @@ namespace AndroidSkinTool.Forms
             }
             if (ret)
             {
-                // The previous screen type is reset so the next load does not treat its screen
-                // type as unchanged.
-                mPreviousScreenType = TScreenType.EScreenTypeNone;
                 openFromSkinDir();
             }
         }
@@ -893,12 +896,12 @@ namespace AndroidSkinTool.Forms
 
         private void 教程ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start("winword.exe", FileUtil.getIntroductionFile());
+            Process.Start("winword.exe", "\"" + FileUtil.getIntroductionFile() + "\"");
         }
 
         private void ADB命令toolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start("notepad.exe", FileUtil.getAdbFile());
+            Process.Start("notepad.exe", "\"" + FileUtil.getAdbFile() + "\"");
         }
 
         /// <summary>

@@ -729,6 +729,7 @@ namespace AndroidSkinTool.Forms
             
             int selIndex = lstTextUnits.SelectedIndex;
             mCurSkinInfo.mTextDrawList.RemoveAt(selIndex);
+            NowClickBtn = null;
             lstTextUnits.Items.RemoveAt(selIndex);
 
             //if still some items, then select 1 item
@@ -779,6 +780,7 @@ namespace AndroidSkinTool.Forms
             }
             var mBmpInfo = new BmpInfo(type);
             mCurSkinInfo.mBmpDrawList.Add(mBmpInfo);
+            NowClickBtn = null;
 
             lstBmpUnits.Items.Add(mBmpInfo.getBmpDesp());
 
@@ -810,6 +812,7 @@ namespace AndroidSkinTool.Forms
             mInit = true;
             lstBmpUnits.Items.RemoveAt(selLocation);
             mCurSkinInfo.mBmpDrawList.RemoveAt(selLocation);
+            NowClickBtn = null;
 
             //if still some items, then select 1 item
             if (lstBmpUnits.Items.Count > 0)
@@ -946,10 +949,9 @@ namespace AndroidSkinTool.Forms
         }
 
         /// <summary>
-        /// Intended result per value: base + round(current * step * clickCount), clamped to the
-        /// numeric box limits. The multiplier uses the current, already scaled value rather than
-        /// the base value, so each click builds on the previous result. Lists must have the same
-        /// length as the snapshot, otherwise indexing baseSkinInfo throws.
+        /// Result per value: base + round(base * step * clickCount), clamped to the numeric box
+        /// limits, so repeated clicks scale from the snapshot. Adding or deleting an element
+        /// clears NowClickBtn, so the lists have the same length as the snapshot.
         /// </summary>
         private void IncreaseScale(float step, int clickCount)
         {
@@ -968,7 +970,7 @@ namespace AndroidSkinTool.Forms
                 BmpInfo mBmpInfo = mCurSkinInfo.mBmpDrawList[i];
 
                 var basedBmpInfo = this.baseSkinInfo.mBmpDrawList[i];
-                mBmpInfo.mWidth = (int)Math.Round(mBmpInfo.mWidth * step * clickCount) + basedBmpInfo.mWidth;
+                mBmpInfo.mWidth = (int)Math.Round(basedBmpInfo.mWidth * step * clickCount) + basedBmpInfo.mWidth;
                 if (mBmpInfo.mWidth > (int)ncd_width.Maximum)
                 {
                     mBmpInfo.mWidth = (int)ncd_width.Maximum;
@@ -979,7 +981,7 @@ namespace AndroidSkinTool.Forms
                     mBmpInfo.mWidth = (int)ncd_width.Minimum;
                 }
                 
-                mBmpInfo.mHeight = (int)Math.Round(mBmpInfo.mHeight * step * clickCount) + basedBmpInfo.mHeight;
+                mBmpInfo.mHeight = (int)Math.Round(basedBmpInfo.mHeight * step * clickCount) + basedBmpInfo.mHeight;
                 if (mBmpInfo.mHeight > (int)ncd_height.Maximum)
                 {
                     mBmpInfo.mHeight = (int)ncd_height.Maximum;
@@ -990,7 +992,7 @@ namespace AndroidSkinTool.Forms
                     mBmpInfo.mHeight = (int)ncd_height.Minimum;
                 }
 
-                movedDistanceX = (int)Math.Round(mBmpInfo.mX * step * clickCount);
+                movedDistanceX = (int)Math.Round(basedBmpInfo.mX * step * clickCount);
 
                 mBmpInfo.mX = movedDistanceX + basedBmpInfo.mX;
                 if (mBmpInfo.mX > ncd_x.Maximum)
@@ -1003,7 +1005,7 @@ namespace AndroidSkinTool.Forms
                     mBmpInfo.mX = (int)ncd_x.Minimum;
                 }
 
-                movedDistanceY = (int)Math.Round(mBmpInfo.mY * step * clickCount);
+                movedDistanceY = (int)Math.Round(basedBmpInfo.mY * step * clickCount);
 
                 mBmpInfo.mY = movedDistanceY + basedBmpInfo.mY;
                 if (mBmpInfo.mY > ncd_y.Maximum)
@@ -1022,8 +1024,8 @@ namespace AndroidSkinTool.Forms
                 TextInfo aTextInfo = mCurSkinInfo.mTextDrawList[i];
 
                 var basedTextInfo = this.baseSkinInfo.mTextDrawList[i];
-                movedDistanceX = (int)Math.Round(aTextInfo.mX * step * clickCount);
-                movedDistanceY = (int)Math.Round(aTextInfo.mY * step * clickCount);
+                movedDistanceX = (int)Math.Round(basedTextInfo.mX * step * clickCount);
+                movedDistanceY = (int)Math.Round(basedTextInfo.mY * step * clickCount);
 
                 aTextInfo.mX = movedDistanceX + basedTextInfo.mX;
                 if (aTextInfo.mX > ncd_x.Maximum)
@@ -1047,7 +1049,7 @@ namespace AndroidSkinTool.Forms
                     aTextInfo.mY = (int)ncd_y.Minimum;
                 }
 
-                px = (int)Math.Round(aTextInfo.mSize * step * clickCount);
+                px = (int)Math.Round(basedTextInfo.mSize * step * clickCount);
 
                 aTextInfo.mSize = px + basedTextInfo.mSize;
                 if (aTextInfo.mSize > ncd_size.Maximum)

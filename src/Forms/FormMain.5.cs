@@ -79,7 +79,10 @@ namespace AndroidSkinTool.Forms
                 // False means the current screen and widget style has not been made or saved yet.
                 // Only that style's configuration is overwritten.
                 if (mSkinXmlLoader.makeCurrentStyles(mCurSkinInfo.mScreenType, mCurSkinInfo.mWidgetStyle))
+                {
+                    loadCurSkinElement();
                     MessageBox.Show("成功，注意不同分辨率的坐标会有微小差别，需手动进行调整！");
+                }
                 else
                     MessageBox.Show("失败，还未制作或保存此样式！（如已制作完毕请使用“保存皮肤”功能后重试）");
             }
@@ -95,6 +98,7 @@ namespace AndroidSkinTool.Forms
                 // This overwrites the configurations of the other resolutions, scaled from the
                 // current screen type.
                 mSkinXmlLoader.makeAllStyles(mCurSkinInfo.mScreenType);
+                loadCurSkinElement();
                 MessageBox.Show("成功，注意不同分辨率的坐标会有微小差别，需手动进行调整！");
             }
         }
@@ -109,7 +113,10 @@ namespace AndroidSkinTool.Forms
                 // This fails when no 4x2 style has been saved. On success every 5x2 configuration
                 // is replaced.
                 if (mSkinXmlLoader.make5x2By4x2(mCurSkinInfo.mScreenType))
+                {
+                    loadCurSkinElement();
                     MessageBox.Show("成功，注意不同分辨率的坐标会有微小差别，需手动进行调整！");
+                }
                 else
                     MessageBox.Show("失败，还未制作或保存4x2的样式！（如已制作完毕请使用“保存皮肤”功能后重试）");
             }
@@ -125,7 +132,10 @@ namespace AndroidSkinTool.Forms
                 // This fails when no 4x1 style has been saved. On success every 5x1 configuration
                 // is replaced.
                 if (mSkinXmlLoader.make5x1By4x1(mCurSkinInfo.mScreenType))
+                {
+                    loadCurSkinElement();
                     MessageBox.Show("成功，注意不同分辨率的坐标会有微小差别，需手动进行调整！");
+                }
                 else
                     MessageBox.Show("失败，还未制作或保存4x1的样式！（如已制作完毕请使用“保存皮肤”功能后重试）");
             }

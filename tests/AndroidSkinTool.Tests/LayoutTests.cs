@@ -136,6 +136,14 @@ namespace AndroidSkinTool.Tests
                 Assert.Equal("今年$date_year", Ui.Current(main).mTextDrawList[0].mUserSettingText);
                 Assert.Equal("今年『单独年份』", texts.Items[0]);
 
+                // A second text takes the selection, so edits and Delete go to it.
+                main.appendTextField(Ui.Field("$city_name"));
+                Assert.Equal(new[] { 1 }, texts.SelectedIndices.Cast<int>().ToArray());
+                Ui.Get<NumericUpDown>(main, "ncd_x").Value = 77;
+                Assert.Equal(77, Ui.Current(main).mTextDrawList[1].mX);
+                Ui.Raise(texts, "OnKeyUp", new KeyEventArgs(Keys.Delete));
+                Assert.Equal(new object[] { "今年『单独年份』" }, texts.Items.Cast<object>().ToArray());
+
                 Ui.Raise(texts, "OnKeyUp", new KeyEventArgs(Keys.Delete));
                 Assert.Empty(texts.Items);
                 Assert.Empty(Ui.Current(main).mTextDrawList);
@@ -216,6 +224,12 @@ namespace AndroidSkinTool.Tests
                 main.AddBmpToList(TBmpType.ETypeBackground);
                 Assert.Equal("每个皮肤只能有一个背景图片", Ui.Messages.Last());
                 Assert.Equal(3, pictures.Items.Count);
+
+                // 时间-分割号-自动 shows colon_b.png and takes its size, as 时间-分割号 does.
+                main.AddBmpToList(TBmpType.ETypeTimeColonAuto);
+                BmpInfo colon = Ui.Current(main).mBmpDrawList.Last();
+                Assert.Equal(30, Ui.Get<PictureBox>(main, "pb_resource_preview").Image.Width);
+                Assert.Equal(new[] { 30, 90 }, new[] { colon.mWidth, colon.mHeight });
             });
         }
 
@@ -288,13 +302,27 @@ namespace AndroidSkinTool.Tests
             {
                 FormMain main = Ui.StartWithNewSkin("rain");
                 main.AddBmpToList(TBmpType.ETypeTimeHourTens);
+                main.appendTextField(Ui.Field("$date_year"));
                 BmpInfo digit = Ui.Current(main).mBmpDrawList[0];
+                TextInfo text = Ui.Current(main).mTextDrawList[0];
                 digit.mX = 100;
-                Ui.Get<Button>(main, "btnAllIncrease").PerformClick();
+                text.mX = 100;
+                text.mSize = 30;
+                Button plus = Ui.Get<Button>(main, "btnAllIncrease");
+                plus.PerformClick();
                 Assert.Equal(110, digit.mX);
                 Assert.Equal(66, digit.mWidth);
+                // Each click scales the snapshot taken at the first.
+                plus.PerformClick();
+                plus.PerformClick();
+                Assert.Equal(new[] { 130, 78, 130, 39 }, new[] { digit.mX, digit.mWidth, text.mX, text.mSize });
+
+                // An element added since then takes a new snapshot.
+                main.appendTextField(Ui.Field("$date_year"));
+                plus.PerformClick();
+                Assert.Equal(143, digit.mX);
                 Ui.Get<Button>(main, "btnDecreasePercent").PerformClick();
-                Assert.Equal(109, digit.mX);
+                Assert.Equal(142, digit.mX);
             });
         }
     }

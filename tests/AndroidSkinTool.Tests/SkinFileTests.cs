@@ -198,9 +198,13 @@ namespace AndroidSkinTool.Tests
                 Ui.Expect(Ui.Answer(DialogResult.Yes), Ui.Answer(DialogResult.OK));
                 Ui.Get<ToolStripMenuItem>(main, "generateThisResolution").PerformClick();
                 Assert.StartsWith("成功", Ui.Messages.Last());
+                // An edit right after the generator goes to the layout that is kept.
+                Ui.Get<NumericUpDown>(main, "ncd_x").Value = 123;
                 resolutions.SelectedItem = "320*480";
                 Assert.Equal(50, Ui.Current(main).mTextDrawList.Single().mX);
                 resolutions.SelectedItem = "640*960";
+                Assert.Equal(123, Ui.Current(main).mTextDrawList.Single().mX);
+                Ui.Get<NumericUpDown>(main, "ncd_x").Value = 100;
 
                 Ui.Expect(form =>
                 {
@@ -226,7 +230,11 @@ namespace AndroidSkinTool.Tests
         {
             Ui.Run(tool =>
             {
-                FormMain main = Ui.StartWithNewSkin("rain");
+                string spaced = Path.Combine(tool, "my tools");
+                Directory.CreateDirectory(spaced);
+                Directory.SetCurrentDirectory(spaced);
+                FileUtil.init();
+                FormMain main = Ui.Start(Ui.Click("btnCancel"));
                 Ui.Expect(form =>
                 {
                     Assert.IsType<FormAbout>(form);
@@ -235,23 +243,31 @@ namespace AndroidSkinTool.Tests
                 });
                 Ui.Get<ToolStripMenuItem>(main, "关于ToolStripMenuItem").PerformClick();
 
-                // A winword.exe of this test's own records what it is started with.
+                // A winword.exe and a notepad.exe of this test's own record their arguments, a line
+                // each.
                 string bin = Path.Combine(tool, "bin");
-                string record = Path.Combine(tool, "started.txt");
                 Directory.CreateDirectory(bin);
-                File.WriteAllText(Path.Combine(bin, "winword.exe"), "#!/bin/sh\necho \"$@\" > " + record + "\n");
-                Process.Start("chmod", "+x " + Path.Combine(bin, "winword.exe")).WaitForExit();
+                foreach (string exe in new[] { "winword.exe", "notepad.exe" })
+                {
+                    File.WriteAllText(Path.Combine(bin, exe), "#!/bin/sh\nprintf '%s\\n' \"$@\" > " + Path.Combine(tool, exe) + ".txt\n");
+                    Process.Start("chmod", "+x " + Path.Combine(bin, exe)).WaitForExit();
+                }
                 string path = Environment.GetEnvironmentVariable("PATH");
                 Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
                 try
                 {
                     Ui.Get<ToolStripMenuItem>(main, "教程ToolStripMenuItem").PerformClick();
-                    for (int i = 0; i < 100 && !File.Exists(record); i++)
+                    Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItem5").PerformClick();
+                    foreach (string record in new[] { "winword.exe.txt", "notepad.exe.txt" })
                     {
-                        Thread.Sleep(50);
+                        for (int i = 0; i < 100 && !File.Exists(Path.Combine(tool, record)); i++)
+                        {
+                            Thread.Sleep(50);
+                        }
                     }
                     Thread.Sleep(100);
-                    Assert.Equal(tool + "/皮肤工具使用说明.docx", File.ReadAllText(record).Trim());
+                    Assert.Equal(spaced + "/皮肤工具使用说明.docx", File.ReadAllText(Path.Combine(tool, "winword.exe.txt")).Trim());
+                    Assert.Equal(spaced + "/adb.txt", File.ReadAllText(Path.Combine(tool, "notepad.exe.txt")).Trim());
                 }
                 finally
                 {

@@ -57,17 +57,51 @@ namespace AndroidSkinTool.Tests
         {
             Ui.Run(tool =>
             {
-                FormMain main = Ui.StartWithNewSkin("rain");
+                FormMain main = Ui.Start(Ui.Click("btnNew"), form =>
+                {
+                    Ui.Find<TextBox>(form, "tbAuthor").Text = "Tester";
+                    Ui.Fill("tbSkinName", "rain", "btnOK")(form);
+                });
                 main.appendTextField(Ui.Field("$date_year"));
                 main.AddBmpToList(TBmpType.ETypeTimeHourTens);
                 Ui.Get<Button>(main, "btnSaveSkin").PerformClick();
                 main.Dispose();
 
+                // A new start: Gl holds no skin's name.
+                typeof(Gl).TypeInitializer.Invoke(null, null);
                 main = Ui.StartWithSkin("rain");
                 Assert.Equal(11, Ui.Get<ListBox>(main, "listBoxResolution").Items.Count);
                 Assert.Equal(new object[] { "『单独年份』" }, Ui.Get<ListBox>(main, "lstTextUnits").Items.Cast<object>().ToArray());
                 Assert.Equal(new object[] { "小时-十位数" }, Ui.Get<ListBox>(main, "lstBmpUnits").Items.Cast<object>().ToArray());
                 Assert.NotEqual('<', (char)File.ReadAllBytes(Path.Combine(tool, "rain", "setting.xml"))[0]);
+                Ui.Get<Button>(main, "btnSaveSkin").PerformClick();
+                Assert.Contains("Name=\"rain\" Author=\"Tester\"", Ui.SettingXml(Path.Combine(tool, "rain")));
+
+                // 选项 ▸ 打开皮肤 after another skin was made: rain keeps its own base info, and a
+                // style ticked then gets a layout.
+                Ui.Expect(form =>
+                {
+                    Ui.Find<TextBox>(form, "tbAuthor").Text = "Other";
+                    Ui.Fill("tbSkinName", "hail", "btnOK")(form);
+                });
+                Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItem3").PerformClick();
+                Ui.Expect(form =>
+                {
+                    Ui.Find<ListBox>(form, "lstSkinDirs").SelectedItem = "rain";
+                    Ui.Click("btnOpen")(form);
+                });
+                Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItem2").PerformClick();
+                Ui.Expect(form =>
+                {
+                    Ui.Find<CheckedListBox>(form, "clbWidgetStyles").SetItemChecked(2, true);
+                    Ui.Click("btnOK")(form);
+                });
+                Ui.Get<Button>(main, "btnAddDesktopStype").PerformClick();
+                Ui.Get<ListBox>(main, "lstSupportStyle").SelectedItem = "5x1";
+                Assert.Equal(TWidgetStyle.EWidgetStyle_5x1, Ui.Current(main).mWidgetStyle);
+                Assert.Empty(Ui.Get<ListBox>(main, "lstTextUnits").Items);
+                Ui.Get<Button>(main, "btnSaveSkin").PerformClick();
+                Assert.Contains("Name=\"rain\" Author=\"Tester\"", Ui.SettingXml(Path.Combine(tool, "rain")));
             });
         }
     
