@@ -48,8 +48,8 @@ namespace AndroidSkinTool
         {
             mX = inInfo.mX;
             mY = inInfo.mY;
-            setBmpType(inInfo.getBmpType());
             mCusTomBmpName = (string)inInfo.mCusTomBmpName.Clone();
+            setBmpType(inInfo.getBmpType());
             m_NeedScale = inInfo.m_NeedScale;
             mWidth = inInfo.mWidth;
             mHeight = inInfo.mHeight;
@@ -165,6 +165,7 @@ namespace AndroidSkinTool
                     if (m_tmpImage != null)
                     {
                         m_tmpImage.Dispose();
+                        m_tmpImage = null;
                     }
                 }
             }

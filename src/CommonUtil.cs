@@ -473,6 +473,9 @@ namespace AndroidSkinTool
 
             mbm.Save(outputBmpName, System.Drawing.Imaging.ImageFormat.Bmp);
             mask_mbm.Save(outputMaskBmpName, System.Drawing.Imaging.ImageFormat.Bmp);
+            b.Dispose();
+            mbm.Dispose();
+            mask_mbm.Dispose();
 
         }
         /// <summary>
@@ -514,9 +517,10 @@ namespace AndroidSkinTool
 
             // Do not use OS shell
             start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
+            // Output that nothing reads is not redirected, so a full pipe cannot stop the tool.
+            start.RedirectStandardOutput = false;
             start.RedirectStandardInput = true;
-            start.RedirectStandardError = true;
+            start.RedirectStandardError = false;
             start.CreateNoWindow = true;
             start.Arguments = arg;
             start.WorkingDirectory = workdir;

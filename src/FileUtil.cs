@@ -272,36 +272,39 @@ namespace AndroidSkinTool
         /// </summary>
         public static void zipFile(string[] fileNamesToSave, string[] filePathsToZip, string ZipedFileName, int CompressionLevel, string password, string comment)
         {
-            ZipOutputStream zipOutputStream = new ZipOutputStream(File.Open(ZipedFileName, FileMode.Create));
-            if ((password != null) && (password.Length > 0))
+            // The archive is closed even when a file cannot be read, so it is not left open.
+            using (ZipOutputStream zipOutputStream = new ZipOutputStream(File.Open(ZipedFileName, FileMode.Create)))
             {
-                zipOutputStream.Password = password;
+                if ((password != null) && (password.Length > 0))
+                {
+                    zipOutputStream.Password = password;
+                }
+                if ((comment != null) && (comment.Length > 0))
+                {
+                    zipOutputStream.SetComment(comment);
+                }
+                zipOutputStream.SetLevel(CompressionLevel);
+                int index = 0;
+                foreach (string FilePaths in filePathsToZip)
+                {
+                    FileStream fs = System.IO.File.OpenRead(FilePaths);
+                    // Reads the whole file in one call.
+                    byte[] buffer = new byte[fs.Length];
+                    fs.Read(buffer, 0, buffer.Length);
+                    ZipEntry entry = new ZipEntry(fileNamesToSave[index]);
+                    entry.DateTime = DateTime.Now;
+                    // The size is set before PutNextEntry so the entry header carries it.
+                    entry.Size = fs.Length;
+                    fs.Close();
+                    zipOutputStream.PutNextEntry(entry);
+                    zipOutputStream.Write(buffer, 0, buffer.Length);
+                    index++;
+                }
+                // Finish writes the archive's central directory, and Close releases the underlying
+                // file.
+                zipOutputStream.Finish();
+                zipOutputStream.Close();
             }
-            if ((comment != null) && (comment.Length > 0))
-            {
-                zipOutputStream.SetComment(comment);
-            }
-            zipOutputStream.SetLevel(CompressionLevel);
-            int index = 0;
-            foreach (string FilePaths in filePathsToZip)
-            {
-                FileStream fs = System.IO.File.OpenRead(FilePaths);
-                // Reads the whole file in one call.
-                byte[] buffer = new byte[fs.Length];
-                fs.Read(buffer, 0, buffer.Length);
-                ZipEntry entry = new ZipEntry(fileNamesToSave[index]);
-                entry.DateTime = DateTime.Now;
-                // The size is set before PutNextEntry so the entry header carries it.
-                entry.Size = fs.Length;
-                fs.Close();
-                zipOutputStream.PutNextEntry(entry);
-                zipOutputStream.Write(buffer, 0, buffer.Length);
-                index++;
-            }
-            // Finish writes the archive's central directory, and Close releases the underlying
-            // file.
-            zipOutputStream.Finish();
-            zipOutputStream.Close();
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ namespace AndroidSkinTool
 	using global::System.Windows.Forms;
 	using global::System.IO;
 	using global::System.Xml;
+	using global::System.Globalization;
 	using Forms;
 	using ICSharpCode.SharpZipLib.Zip;
 
@@ -89,10 +90,8 @@ namespace AndroidSkinTool
                     }
                     else if (node2.Name.Equals("SkinEngineVersion"))
                     {
-                        // float.Parse follows the current culture, so a value like "6.3" may fail
-                        // where the decimal separator is a comma; the catch below then ends the
-                        // loop early.
-                        this.mSkinEngineVersion = float.Parse(node2.Value);
+                        // The file writes "6.3" with a point whatever the culture.
+                        this.mSkinEngineVersion = float.Parse(node2.Value, CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -153,7 +152,7 @@ namespace AndroidSkinTool
                         }
                         else if (node3.Name.Equals("SkinEngineVersion"))
                         {
-                            this.mSkinEngineVersion = float.Parse(node3.Value);
+                            this.mSkinEngineVersion = float.Parse(node3.Value, CultureInfo.InvariantCulture);
                         }
                         else if (node3.Name.Equals("Typeface"))
                         {

@@ -7,8 +7,7 @@ namespace AndroidSkinTool
     public class TextAbout
     {
         /// <summary>
-        /// Entries are kept in the order they are added. getTextInfo and initTextCategory both rely
-        /// on that position.
+        /// Entries are kept in the order they are added. initTextCategory relies on that position.
         /// </summary>
         private static List<TextDetail> mTextDetails;
         private static OrderMap textOrderMap;
@@ -103,12 +102,12 @@ namespace AndroidSkinTool
         }
 
         /// <summary>
-        /// This assumes an entry's list position equals the numeric value of its type. Reordering
-        /// the addItem calls or the enum breaks the lookup, and a value past the last entry throws.
+        /// The first entry of the type, or null when there is none. ETypeCustom and ETypeCityName
+        /// share 0, so both give the custom text entry.
         /// </summary>
         public static TextDetail getTextInfo(TTextType type)
         {
-            return mTextDetails[(int)type];
+            return mTextDetails.Find(detail => detail.mType == type);
         }
 
         private static void addItem(TTextType type, string key, string desp, string example)

@@ -46,6 +46,7 @@ namespace AndroidSkinTool.Forms
                 catch (Exception ex)
                 {
                     System.Diagnostics.Debug.WriteLine(ex);
+                    throw;
                 }
                 finally
                 {
@@ -80,6 +81,7 @@ namespace AndroidSkinTool.Forms
                 catch (Exception ex)
                 {
                     System.Diagnostics.Debug.WriteLine(ex.StackTrace);
+                    throw;
                 }
                 finally
                 {
@@ -106,6 +108,7 @@ namespace AndroidSkinTool.Forms
                 CryptoStream cStream = new CryptoStream(fs, csp.CreateDecryptor(bKey, null), CryptoStreamMode.Write);
                 cStream.Write(srcData, 0, srcData.Length);
                 cStream.FlushFinalBlock();
+                fs.Position = 0;
                 return fs;
             }
             catch (Exception)

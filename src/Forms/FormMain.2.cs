@@ -669,7 +669,12 @@ namespace AndroidSkinTool.Forms
                     if(preViewImage==null&&new FileInfo(file).Exists)
                     {
                         stream=DesUtil.DecryptFile(file);
-                        preViewImage = Image.FromStream(stream);
+                        // The preview keeps a copy, as an image read from a stream needs that
+                        // stream for as long as it lives.
+                        using (Image decoded = Image.FromStream(stream))
+                        {
+                            preViewImage = new Bitmap(decoded);
+                        }
                         if (stream != null)
                         {
                             stream.Dispose();
@@ -694,7 +699,13 @@ namespace AndroidSkinTool.Forms
                 // without decryption.
                 preViewImage = Image.FromFile(file);
             }
+            // The previous preview is released, so the file it was read from is not kept open.
+            Image oldPreview = pb_resource_preview.Image;
             pb_resource_preview.Image = preViewImage;
+            if (oldPreview != null && oldPreview != pb_resource_preview.ErrorImage && oldPreview != pb_resource_preview.InitialImage)
+            {
+                oldPreview.Dispose();
+            }
         }
         private void reloadBmpField()
         {
@@ -972,6 +983,7 @@ namespace AndroidSkinTool.Forms
 
                 Graphics g = Graphics.FromImage(mBkgImage);
                 g.Clear(cd.Color);
+                g.Dispose();
             }
             setClippingRect();
             reDraw();
@@ -984,6 +996,7 @@ namespace AndroidSkinTool.Forms
 
             Graphics g = Graphics.FromImage(mBkgImage);
             g.Clear(Color.White);
+            g.Dispose();
             setClippingRect();
             reDraw();
         }
@@ -1006,8 +1019,9 @@ namespace AndroidSkinTool.Forms
                 catch (Exception)
                 {
                     // If loading fails, mBkgImage is null, so drawing code must allow for no
-                    // background.
+                    // background, and the user is told which file did not load.
                     mBkgImage = null;
+                    MessageBox.Show("无法加载图片: " + mBackPath);
                 }
             }
         }

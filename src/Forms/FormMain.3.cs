@@ -93,7 +93,12 @@ namespace AndroidSkinTool.Forms
                                     if (image == null && new System.IO.FileInfo(filePath).Exists)
                                     {
                                         stream = DesUtil.DecryptFile(filePath);
-                                        image = Image.FromStream(stream);
+                                        // A copy is drawn, as an image read from a stream needs
+                                        // that stream for as long as it lives.
+                                        using (Image decoded = Image.FromStream(stream))
+                                        {
+                                            image = new Bitmap(decoded);
+                                        }
                                         if (stream != null)
                                         {
                                             stream.Dispose();
@@ -280,7 +285,10 @@ namespace AndroidSkinTool.Forms
                                         if (image2 == null && new System.IO.FileInfo(fileName).Exists)
                                         {
                                             stream2 = DesUtil.DecryptFile(fileName);
-                                            image2 = Image.FromStream(stream2);
+                                            using (Image decoded = Image.FromStream(stream2))
+                                            {
+                                                image2 = new Bitmap(decoded);
+                                            }
                                             if (stream2 != null)
                                             {
                                                 stream2.Dispose();
@@ -390,6 +398,9 @@ namespace AndroidSkinTool.Forms
                 {
                     this.mTextGraphics.DrawString(textInfo.mRealShowText, this.mMyFont, brush, location, stringFormat);
                 }
+                brush.Dispose();
+                stringFormat.Dispose();
+                this.mMyFont.Dispose();
             }
             // The blur is applied to the whole buffer at once. It must run after every shadow is
             // drawn and before the buffer is drawn onto mBmpBuffer, so the text lands on top of
@@ -493,6 +504,9 @@ namespace AndroidSkinTool.Forms
                     }
                     this.mBmpGraphics.DrawRectangle(System.Drawing.Pens.Blue, tfShowPos.X, tfShowPos.Y, sizeF2.Width, sizeF2.Height - heightTrim);
                 }
+                brush2.Dispose();
+                stringFormat2.Dispose();
+                this.mMyFont.Dispose();
             }
             if (!this.mNeedRemoveHighlight)
             {
@@ -534,6 +548,7 @@ namespace AndroidSkinTool.Forms
             }
             FormWidgetStyle formWidgetStyle = new FormWidgetStyle(this);
             formWidgetStyle.ShowDialog();
+            formWidgetStyle.Dispose();
         }
         private void lstSupportStyle_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -603,10 +618,16 @@ namespace AndroidSkinTool.Forms
             selectedTextInfo.mX = (int)this.ncd_x.Value;
             selectedTextInfo.mY = (int)this.ncd_y.Value;
             selectedTextInfo.m_UseShadow = this.cbUseShadows.Checked;
-            // A colour text that is not hex throws here. tbColor_TextChanged checks isHex first,
-            // but other callers do not.
-            selectedTextInfo.mColor = Convert.ToInt32(tbColor.Text, 16);
-            selectedTextInfo.mShadowColor = Convert.ToInt32(this.tbShadowColors.Text, 16);
+            // A colour box that is empty or not hex keeps the stored colour, as does the shadow
+            // colour box while shadows are off and it shows "0".
+            if (this.isHex(tbColor.Text))
+            {
+                selectedTextInfo.mColor = Convert.ToInt32(tbColor.Text, 16);
+            }
+            if (this.cbUseShadows.Checked && this.isHex(this.tbShadowColors.Text))
+            {
+                selectedTextInfo.mShadowColor = Convert.ToInt32(this.tbShadowColors.Text, 16);
+            }
             selectedTextInfo.mSize = (int)this.ncd_size.Value;
             selectedTextInfo.m_ShadowBlurSize = (int)this.ncd_BlurSize.Value;
             selectedTextInfo.m_ShadowOffsetX = (int)this.ncd_offsetx.Value;
@@ -984,6 +1005,10 @@ namespace AndroidSkinTool.Forms
                     {
                         newHeight = (int)this.ncd_height.Minimum;
                     }
+                    else if ((decimal)newHeight > this.ncd_height.Maximum)
+                    {
+                        newHeight = (int)this.ncd_height.Maximum;
+                    }
                     // The flag is set only when the value really changes, because setting the same
                     // value raises no event and would leave the flag stuck on.
                     if (this.ncd_height.Value != (decimal)newHeight)
@@ -1009,6 +1034,10 @@ namespace AndroidSkinTool.Forms
                     if ((decimal)newWidth < this.ncd_width.Minimum)
                     {
                         newWidth = (int)this.ncd_width.Minimum;
+                    }
+                    else if ((decimal)newWidth > this.ncd_width.Maximum)
+                    {
+                        newWidth = (int)this.ncd_width.Maximum;
                     }
                     if (this.ncd_width.Value != (decimal)newWidth)
                     {

@@ -440,12 +440,9 @@ namespace AndroidSkinTool.Forms
                 {
                     shortsourcefile[shortsourcefile.Length - 2] = Gl.Typeface;
                     allfile[shortsourcefile.Length - 2] = temp_path + Gl.Typeface;
-                    // When getHasEncrypt reports true, no encrypted copy of the font is written to
-                    // the temp path, yet the entry still names that path for the archive.
-                    if (!DesUtil.getHasEncrypt())
-                    {
-                        DesUtil.EncryptFile(fontFile, allfile[file_num]);
-                    }
+                    // The font comes plain from the fonts folder, so it is encrypted even when
+                    // the skin's pictures already are.
+                    DesUtil.EncryptFile(fontFile, allfile[file_num]);
                 }
                 for (int i = 0; i < file_num; i++)
                 {
@@ -906,7 +903,7 @@ namespace AndroidSkinTool.Forms
             if (NowClickBtn != aButton)
             {
                 NowClickBtn = aButton;
-                baseSkinInfo = mCurSkinInfo.clone();
+                baseSkinInfo = mCurSkinInfo?.clone();
                 ClickCount = 0;
             }
             IncreaseScale(KIncreaseTenth, ++ClickCount);
@@ -918,7 +915,7 @@ namespace AndroidSkinTool.Forms
             if (NowClickBtn != aButton)
             {
                 NowClickBtn = aButton;
-                baseSkinInfo = mCurSkinInfo.clone();
+                baseSkinInfo = mCurSkinInfo?.clone();
                 ClickCount = 0;
             }
             IncreaseScale(KIncreaseTenth, --ClickCount);
@@ -930,7 +927,7 @@ namespace AndroidSkinTool.Forms
             if (NowClickBtn != aButton)
             {
                 NowClickBtn = aButton;
-                baseSkinInfo = mCurSkinInfo.clone();
+                baseSkinInfo = mCurSkinInfo?.clone();
                 ClickCount = 0;
             }
             IncreaseScale(KIncreasePercent, ++ClickCount);
@@ -942,7 +939,7 @@ namespace AndroidSkinTool.Forms
             if (NowClickBtn != aButton)
             {
                 NowClickBtn = aButton;
-                baseSkinInfo = mCurSkinInfo.clone();
+                baseSkinInfo = mCurSkinInfo?.clone();
                 ClickCount = 0;
             }
             IncreaseScale(KIncreasePercent, --ClickCount);

@@ -232,6 +232,8 @@ namespace AndroidSkinTool.Forms
                 TextAbout.replaceKeyToExample(text.mUserSettingText);
                 string textS = text.mRealShowText;
                 SizeF textSize = g.MeasureString(textS, measureFont);
+                g.Dispose();
+                measureFont.Dispose();
                 // mX is the anchor named by the alignment: the left edge for AT_LEFT, the centre
                 // for AT_MID and the right edge for AT_RIGHT. With a width of 60 and AT_MID at mX
                 // 100, the text spans 70 to 130.
@@ -335,6 +337,8 @@ namespace AndroidSkinTool.Forms
                             Graphics g = this.CreateGraphics();
                             string text = tmpText.mRealShowText;
                             SizeF textSize = g.MeasureString(text, measureFont);
+                            g.Dispose();
+                            measureFont.Dispose();
                             // This reverses the top formula from the bounds pass, so the text top
                             // lands on up.
                             tmpText.mY = up + (int)((fontSize / 3f) * 2f + textSize.Height * ANDROID_TO_WIN_TEXT);
@@ -359,6 +363,8 @@ namespace AndroidSkinTool.Forms
                             Graphics g = this.CreateGraphics();
                             string text = tmpText.mRealShowText;
                             SizeF textSize = g.MeasureString(text, mMyFont);
+                            g.Dispose();
+                            mMyFont.Dispose();
                             // This reverses the bottom formula from the bounds pass, so the text
                             // bottom lands on down.
                             tmpText.mY = down - (int)((fontSize / 2) - textSize.Height * ANDROID_TO_WIN_TEXT);
@@ -382,6 +388,8 @@ namespace AndroidSkinTool.Forms
                             Graphics g = this.CreateGraphics();
                             string text = tmpText.mRealShowText;
                             SizeF textSize = g.MeasureString(text, mMyFont);
+                            g.Dispose();
+                            mMyFont.Dispose();
                             tmpText.mY = verticalAxis + (int)(textSize.Height * ANDROID_TO_WIN_TEXT);
                         }
                     }
@@ -403,6 +411,8 @@ namespace AndroidSkinTool.Forms
                             Graphics g = this.CreateGraphics();
                             string text = tmpText.mRealShowText;
                             SizeF textSize = g.MeasureString(text, mMyFont);
+                            g.Dispose();
+                            mMyFont.Dispose();
                             // With AT_MID, mX is the text centre, so it can take the axis directly
                             // without using the measured width.
                             tmpText.mX = horizonAxis;

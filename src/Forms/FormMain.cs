@@ -612,12 +612,14 @@ namespace AndroidSkinTool.Forms
 
             FormScreenType dialog = new FormScreenType(this);
             dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void 关于ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FormAbout dialog = new FormAbout();
             dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void listBoxResolution_SelectedIndexChanged(object sender, EventArgs e)
@@ -669,6 +671,7 @@ namespace AndroidSkinTool.Forms
             RectangleF rect = new RectangleF(KDrawOffsetX, KDrawOffsetY, WidgetInfo.getCanvasWidth(), WidgetInfo.getCanvasHeight());
             Region region = new Region(rect);
             mBmpGraphics.SetClip(region, CombineMode.Replace);
+            region.Dispose();
         }
 
         public bool loadCurSkinElement()

@@ -135,6 +135,13 @@ namespace AndroidSkinTool.Tests
                 Ui.Get<TextBox>(main, "tbTextKey").Text = "今年『单独年份』";
                 Assert.Equal("今年$date_year", Ui.Current(main).mTextDrawList[0].mUserSettingText);
                 Assert.Equal("今年『单独年份』", texts.Items[0]);
+                Assert.Equal("$date_year", TextAbout.getTextInfo(TTextType.ETypeDateYear).mKey);
+
+                // An emptied colour box keeps the colour while the text moves.
+                Ui.Get<TextBox>(main, "tbColor").Text = "";
+                Ui.Get<NumericUpDown>(main, "ncd_x").Value = 5;
+                Assert.Equal(5, Ui.Current(main).mTextDrawList[0].mX);
+                Assert.Equal(0xffffff, Ui.Current(main).mTextDrawList[0].mColor);
 
                 // A second text takes the selection, so edits and Delete go to it.
                 main.appendTextField(Ui.Field("$city_name"));
@@ -230,6 +237,9 @@ namespace AndroidSkinTool.Tests
                 BmpInfo colon = Ui.Current(main).mBmpDrawList.Last();
                 Assert.Equal(30, Ui.Get<PictureBox>(main, "pb_resource_preview").Image.Width);
                 Assert.Equal(new[] { 30, 90 }, new[] { colon.mWidth, colon.mHeight });
+                // 约束比例 stops the height at its box's limit.
+                Ui.Get<NumericUpDown>(main, "ncd_width").Value = 4000;
+                Assert.Equal(new[] { 4000, 10240 }, new[] { colon.mWidth, colon.mHeight });
             });
         }
 

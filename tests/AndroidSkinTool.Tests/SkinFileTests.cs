@@ -74,6 +74,13 @@ namespace AndroidSkinTool.Tests
                 fonts.SelectedItem = "DejaVuSans.ttf";
                 Ui.Get<Button>(main, "btnSaveSkin").PerformClick();
                 Assert.Contains("Typeface=\"DejaVuSans.ttf\"", Ui.SettingXml(Path.Combine(tool, "rain")));
+
+                // Reopened where the decimal separator is a comma, the skin keeps its Typeface.
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+                FileUtil.setSkinPath(Path.Combine(tool, "rain"));
+                main.reOpenSkinDir();
+                Ui.Get<Button>(main, "btnSaveSkin").PerformClick();
+                Assert.Contains("Typeface=\"DejaVuSans.ttf\"", Ui.SettingXml(Path.Combine(tool, "rain")));
             });
         }
 
@@ -150,7 +157,7 @@ namespace AndroidSkinTool.Tests
                 Assert.False(File.Exists(Path.Combine(tool, "rain.mja")));
                 byte[] logo = File.ReadAllBytes(Path.Combine(unpacked, "logo.png"));
                 Assert.NotEqual(0x89, logo[0]);
-                Assert.Equal(0x89, ((MemoryStream)DesUtil.DecryptFile(Path.Combine(unpacked, "logo.png"))).ToArray()[0]);
+                Assert.Equal(0x89, DesUtil.DecryptFile(Path.Combine(unpacked, "logo.png")).ReadByte());
                 string setting = Ui.SettingXml(unpacked);
                 Assert.Contains("Mac=\"00:11:22:33:44:55\"", setting);
                 Assert.Contains("TextKey=\"$date_year\"", setting);

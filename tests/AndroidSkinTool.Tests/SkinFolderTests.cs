@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -125,6 +126,25 @@ namespace AndroidSkinTool.Tests
                 Assert.Equal(new object[] { "背景", "自定义图片" }, Ui.Get<ListBox>(main, "lstBmpUnits").Items.Cast<object>().ToArray());
                 Assert.Equal(System.Drawing.Color.FromArgb(0x20, 0x20, 0x40), Ui.Get<System.Drawing.Bitmap>(main, "mBmpBuffer").GetPixel(100, 100));
                 Assert.Contains("TextKey=\"$date_year\"", Ui.SettingXml(unpacked));
+
+                // Packed again with a font, whose file comes plain from the fonts folder.
+                Directory.CreateDirectory(Path.Combine(tool, "fonts"));
+                string font = Path.Combine(tool, "fonts", "DejaVuSans.ttf");
+                File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", font);
+                Gl.Typeface = "DejaVuSans.ttf";
+                mja = Path.Combine(tool, "out", "again.mja");
+                SkinFileTests.Pack(main, mja, "");
+                string repacked = Path.Combine(tool, "repacked");
+                new ICSharpCode.SharpZipLib.Zip.FastZip().ExtractZip(mja, repacked, null);
+                Assert.Equal(File.ReadAllBytes(font), ((MemoryStream)DesUtil.DecryptFile(Path.Combine(repacked, "DejaVuSans.ttf"))).ToArray());
+
+                // A setting.xml that does not decrypt is left as it was.
+                string broken = Path.Combine(tool, "broken");
+                Directory.CreateDirectory(broken);
+                File.WriteAllText(Path.Combine(broken, "setting.xml"), "not a skin");
+                FileUtil.setSkinPath(broken);
+                Assert.ThrowsAny<Exception>(() => main.reOpenSkinDir());
+                Assert.Equal("not a skin", File.ReadAllText(Path.Combine(broken, "setting.xml")));
             });
         }
     }
