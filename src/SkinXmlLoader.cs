@@ -73,25 +73,25 @@ namespace AndroidSkinTool
             {
                 document.Load(filePath);
                 XmlAttributeCollection attributes = document.DocumentElement.Attributes;
-                foreach (XmlAttribute node2 in attributes)
+                foreach (XmlAttribute attribute in attributes)
                 {
-                    Debug.WriteLine("root ab: " + node2.Name + " = " + node2.Value);
-                    if (node2.Name.Equals("Author"))
+                    Debug.WriteLine("root ab: " + attribute.Name + " = " + attribute.Value);
+                    if (attribute.Name.Equals("Author"))
                     {
-                        this.mAuthorName = node2.Value;
+                        this.mAuthorName = attribute.Value;
                     }
-                    else if (node2.Name.Equals("Description"))
+                    else if (attribute.Name.Equals("Description"))
                     {
-                        this.mDesp = node2.Value;
+                        this.mDesp = attribute.Value;
                     }
-                    else if (node2.Name.Equals("Name"))
+                    else if (attribute.Name.Equals("Name"))
                     {
-                        this.mSkinName = node2.Value;
+                        this.mSkinName = attribute.Value;
                     }
-                    else if (node2.Name.Equals("SkinEngineVersion"))
+                    else if (attribute.Name.Equals("SkinEngineVersion"))
                     {
                         // The file writes "6.3" with a point whatever the culture.
-                        this.mSkinEngineVersion = float.Parse(node2.Value, CultureInfo.InvariantCulture);
+                        this.mSkinEngineVersion = float.Parse(attribute.Value, CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -135,28 +135,28 @@ namespace AndroidSkinTool
                 try
                 {
                     XmlAttributeCollection attributes = document.DocumentElement.Attributes;
-                    foreach (XmlAttribute node3 in attributes)
+                    foreach (XmlAttribute attribute in attributes)
                     {
-                        Debug.WriteLine("root ab: " + node3.Name + " = " + node3.Value);
-                        if (node3.Name.Equals("Author"))
+                        Debug.WriteLine("root ab: " + attribute.Name + " = " + attribute.Value);
+                        if (attribute.Name.Equals("Author"))
                         {
-                            this.mAuthorName = node3.Value;
+                            this.mAuthorName = attribute.Value;
                         }
-                        else if (node3.Name.Equals("Description"))
+                        else if (attribute.Name.Equals("Description"))
                         {
-                            this.mDesp = node3.Value;
+                            this.mDesp = attribute.Value;
                         }
-                        else if (node3.Name.Equals("Name"))
+                        else if (attribute.Name.Equals("Name"))
                         {
-                            this.mSkinName = node3.Value;
+                            this.mSkinName = attribute.Value;
                         }
-                        else if (node3.Name.Equals("SkinEngineVersion"))
+                        else if (attribute.Name.Equals("SkinEngineVersion"))
                         {
-                            this.mSkinEngineVersion = float.Parse(node3.Value, CultureInfo.InvariantCulture);
+                            this.mSkinEngineVersion = float.Parse(attribute.Value, CultureInfo.InvariantCulture);
                         }
-                        else if (node3.Name.Equals("Typeface"))
+                        else if (attribute.Name.Equals("Typeface"))
                         {
-                            this.mTypeface = node3.Value;
+                            this.mTypeface = attribute.Value;
                         }
                     }
                 }
@@ -168,234 +168,234 @@ namespace AndroidSkinTool
             // this line is outside any try block.
             XmlNodeList childNodes = document.SelectSingleNode("SkinInformation").ChildNodes;
             Debug.WriteLine("-------------------------------------------------");
-            foreach (XmlNode node5 in childNodes)
+            foreach (XmlNode skinNode in childNodes)
             {
                 // The Resolutions element holds the resolution summary, not a layout, so it is
                 // skipped.
-                if (node5.Name.Equals(KTagResolutions))
+                if (skinNode.Name.Equals(KTagResolutions))
                 {
                     continue;
                 }
                 SkinInfo item = new SkinInfo();
-                XmlAttributeCollection attributes2 = node5.Attributes;
-                foreach (XmlAttribute node4 in attributes2)
+                XmlAttributeCollection skinAttributes = skinNode.Attributes;
+                foreach (XmlAttribute attribute in skinAttributes)
                 {
-                    string name = node4.Name;
-                    string str2 = node4.Value;
-                    Debug.WriteLine("skin ab: " + name + " = " + str2);
+                    string name = attribute.Name;
+                    string value = attribute.Value;
+                    Debug.WriteLine("skin ab: " + name + " = " + value);
                     // Attributes are applied in file order, and unknown names are ignored. Missing
                     // attributes keep the SkinInfo defaults.
                     if (name.Equals("DefaultMaskAlpha"))
                     {
-                        item.m_DefaultMaskAlpha = int.Parse(str2);
+                        item.m_DefaultMaskAlpha = int.Parse(value);
                         continue;
                     }
                     if (name.Equals("DefaultMaskColor"))
                     {
                         // Colours are hex without a prefix, for example "ffffff" gives 16777215.
-                        item.m_DefaultMaskColor = Convert.ToInt32(str2, 16);
+                        item.m_DefaultMaskColor = Convert.ToInt32(value, 16);
                         continue;
                     }
                     if (name.Equals("Resolution"))
                     {
-                        item.mScreenType = Gl.getScreenType(str2);
+                        item.mScreenType = Gl.getScreenType(value);
                         continue;
                     }
                     if (name.Equals("UseColorMask"))
                     {
                         // Booleans are compared case-insensitively with "true", so "True" from
                         // bool.ToString() on save reads back as true. Any other text gives false.
-                        item.m_UseColorMask = str2.ToLower().Equals("true");
+                        item.m_UseColorMask = value.ToLower().Equals("true");
                         continue;
                     }
                     if (name.Equals("useOrgNumberIcon"))
                     {
-                        item.mUseOrgNumberIcon = str2.ToLower().Equals("true");
+                        item.mUseOrgNumberIcon = value.ToLower().Equals("true");
                         continue;
                     }
                     if (name.Equals("useOrgWeahterIcon"))
                     {
-                        item.mUseOrgWeatherIcon = str2.ToLower().Equals("true");
+                        item.mUseOrgWeatherIcon = value.ToLower().Equals("true");
                         continue;
                     }
                     if (name.Equals("useOrgBackground"))
                     {
-                        item.mUseOrgBackground = str2.ToLower().Equals("true");
+                        item.mUseOrgBackground = value.ToLower().Equals("true");
                         continue;
                     }
                     if (name.Equals("WidgetType"))
                     {
-                        item.mWidgetStyle = Gl.getWidgetStyle(str2);
+                        item.mWidgetStyle = Gl.getWidgetStyle(value);
                     }
                 }
                 Debug.WriteLine("-------------------------------------------------");
                 // Every child that is not DrawText is read as a picture, whatever its element
                 // name. Save writes pictures as DrawPicture.
-                foreach (XmlNode node6 in node5.ChildNodes)
+                foreach (XmlNode fieldNode in skinNode.ChildNodes)
                 {
-                    if (node6.Name.Equals("DrawText"))
+                    if (fieldNode.Name.Equals("DrawText"))
                     {
-                        TextInfo info2 = new TextInfo();
-                        XmlAttributeCollection attributes3 = node6.Attributes;
-                        foreach (XmlAttribute node7 in attributes3)
+                        TextInfo textInfo = new TextInfo();
+                        XmlAttributeCollection textAttributes = fieldNode.Attributes;
+                        foreach (XmlAttribute attribute in textAttributes)
                         {
-                            string str4 = node7.Name;
-                            string str5 = node7.Value;
-                            if (str4.Equals("TextKey"))
+                            string name = attribute.Name;
+                            string value = attribute.Value;
+                            if (name.Equals("TextKey"))
                             {
-                                info2.mUserSettingText = str5;
+                                textInfo.mUserSettingText = value;
                             }
-                            else if (str4.Equals("Color"))
+                            else if (name.Equals("Color"))
                             {
-                                info2.mColor = Convert.ToInt32(str5, 16);
+                                textInfo.mColor = Convert.ToInt32(value, 16);
                             }
-                            else if (str4.Equals("Font"))
+                            else if (name.Equals("Font"))
                             {
-                                info2.m_FoneName = str5;
+                                textInfo.m_FoneName = value;
                             }
-                            else if (str4.Equals("Direction"))
+                            else if (name.Equals("Direction"))
                             {
                                 // Enum.Parse is case-sensitive here and must match the names
                                 // Horizontal or Vertical that save writes.
-                                info2.m_DirecitonType = (SkinInfo.DirectionType)Enum.Parse(typeof(SkinInfo.DirectionType), str5);
+                                textInfo.m_DirecitonType = (SkinInfo.DirectionType)Enum.Parse(typeof(SkinInfo.DirectionType), value);
                             }
-                            else if (str4.Equals("Align"))
+                            else if (name.Equals("Align"))
                             {
                                 // Any value other than "left" or "center", including an unknown
                                 // one, gives right alignment.
-                                if ("left".Equals(str5))
+                                if ("left".Equals(value))
                                 {
-                                    info2.m_Align = SkinInfo.AlignType.AT_LEFT;
+                                    textInfo.m_Align = SkinInfo.AlignType.AT_LEFT;
                                 }
-                                else if ("center".Equals(str5))
+                                else if ("center".Equals(value))
                                 {
-                                    info2.m_Align = SkinInfo.AlignType.AT_MID;
+                                    textInfo.m_Align = SkinInfo.AlignType.AT_MID;
                                 }
                                 else
                                 {
-                                    info2.m_Align = SkinInfo.AlignType.AT_RIGHT;
+                                    textInfo.m_Align = SkinInfo.AlignType.AT_RIGHT;
                                 }
                             }
-                            else if (str4.Equals("Bold"))
+                            else if (name.Equals("Bold"))
                             {
                                 // Style flags are OR-ed onto the Regular default, so Bold and
                                 // Italic together give Bold | Italic.
-                                if (str5.ToLower().Equals("true"))
+                                if (value.ToLower().Equals("true"))
                                 {
-                                    info2.mFontStyle |= FontStyle.Bold;
+                                    textInfo.mFontStyle |= FontStyle.Bold;
                                 }
                             }
-                            else if (str4.Equals("Italic"))
+                            else if (name.Equals("Italic"))
                             {
-                                if (str5.ToLower().Equals("true"))
+                                if (value.ToLower().Equals("true"))
                                 {
-                                    info2.mFontStyle |= FontStyle.Italic;
+                                    textInfo.mFontStyle |= FontStyle.Italic;
                                 }
                             }
-                            else if (str4.Equals("Underline"))
+                            else if (name.Equals("Underline"))
                             {
-                                if (str5.ToLower().Equals("true"))
+                                if (value.ToLower().Equals("true"))
                                 {
-                                    info2.mFontStyle |= FontStyle.Underline;
+                                    textInfo.mFontStyle |= FontStyle.Underline;
                                 }
                             }
-                            else if (str4.Equals("ShadowBlurSize"))
+                            else if (name.Equals("ShadowBlurSize"))
                             {
-                                info2.m_ShadowBlurSize = int.Parse(str5);
+                                textInfo.m_ShadowBlurSize = int.Parse(value);
                             }
-                            else if (str4.Equals("ShadowColor"))
+                            else if (name.Equals("ShadowColor"))
                             {
-                                info2.mShadowColor = Convert.ToInt32(str5, 16);
+                                textInfo.mShadowColor = Convert.ToInt32(value, 16);
                             }
-                            else if (str4.Equals("ShadowOffsetX"))
+                            else if (name.Equals("ShadowOffsetX"))
                             {
-                                info2.m_ShadowOffsetX = int.Parse(str5);
+                                textInfo.m_ShadowOffsetX = int.Parse(value);
                             }
-                            else if (str4.Equals("ShadowOffsetY"))
+                            else if (name.Equals("ShadowOffsetY"))
                             {
-                                info2.m_ShadowOffsetY = int.Parse(str5);
+                                textInfo.m_ShadowOffsetY = int.Parse(value);
                             }
-                            else if (str4.Equals("Size"))
+                            else if (name.Equals("Size"))
                             {
-                                info2.mSize = int.Parse(str5);
+                                textInfo.mSize = int.Parse(value);
                             }
-                            else if (str4.Equals("UseShadow"))
+                            else if (name.Equals("UseShadow"))
                             {
-                                info2.m_UseShadow = str5.ToLower().Equals("true");
+                                textInfo.m_UseShadow = value.ToLower().Equals("true");
                             }
-                            else if (str4.Equals("X"))
+                            else if (name.Equals("X"))
                             {
-                                info2.mX = int.Parse(str5);
+                                textInfo.mX = int.Parse(value);
                             }
-                            else if (str4.Equals("Y"))
+                            else if (name.Equals("Y"))
                             {
-                                info2.mY = int.Parse(str5);
+                                textInfo.mY = int.Parse(value);
                             }
-                            else if (str4.Equals("ShadowSize"))
+                            else if (name.Equals("ShadowSize"))
                             {
-                                info2.mShadowSize = int.Parse(str5);
+                                textInfo.mShadowSize = int.Parse(value);
                             }
-                            else if (str4.Equals("Type"))
+                            else if (name.Equals("Type"))
                             {
                                 // CT_CUSTOM is the only content type, so the attribute value is
                                 // not examined.
-                                info2.m_ContentType = SkinInfo.TextContentType.CT_CUSTOM;
+                                textInfo.m_ContentType = SkinInfo.TextContentType.CT_CUSTOM;
                             }
                         }
-                        item.mTextDrawList.Add(info2);
+                        item.mTextDrawList.Add(textInfo);
                         continue;
                     }
-                    BmpInfo info4 = new BmpInfo();
-                    XmlAttributeCollection attributes4 = node6.Attributes;
-                    foreach (XmlAttribute node8 in attributes4)
+                    BmpInfo bmpInfo = new BmpInfo();
+                    XmlAttributeCollection bmpAttributes = fieldNode.Attributes;
+                    foreach (XmlAttribute attribute in bmpAttributes)
                     {
-                        string str6 = node8.Name;
-                        string str7 = node8.Value;
-                        if (str6.Equals("FileName"))
+                        string name = attribute.Name;
+                        string value = attribute.Value;
+                        if (name.Equals("FileName"))
                         {
-                            info4.mCusTomBmpName = str7;
+                            bmpInfo.mCusTomBmpName = value;
                             continue;
                         }
-                        if (str6.Equals("Height"))
+                        if (name.Equals("Height"))
                         {
-                            info4.mHeight = int.Parse(str7);
+                            bmpInfo.mHeight = int.Parse(value);
                             continue;
                         }
-                        if (str6.Equals("Type"))
+                        if (name.Equals("Type"))
                         {
                             // An unknown Type key leaves the picture's default type unchanged.
                             List<BmpDetail> bmpDetailList = BmpAbout.getBmpDetailList();
                             for (int j = 0; j < bmpDetailList.Count; j++)
                             {
-                                if (str7.Equals(bmpDetailList[j].mKey))
+                                if (value.Equals(bmpDetailList[j].mKey))
                                 {
-                                    info4.setBmpType(bmpDetailList[j].mType);
+                                    bmpInfo.setBmpType(bmpDetailList[j].mType);
                                     break;
                                 }
                             }
                             continue;
                         }
-                        if (str6.Equals("Width"))
+                        if (name.Equals("Width"))
                         {
-                            info4.mWidth = int.Parse(str7);
+                            bmpInfo.mWidth = int.Parse(value);
                             continue;
                         }
-                        if (str6.Equals("X"))
+                        if (name.Equals("X"))
                         {
-                            info4.mX = int.Parse(str7);
+                            bmpInfo.mX = int.Parse(value);
                             continue;
                         }
-                        if (str6.Equals("Y"))
+                        if (name.Equals("Y"))
                         {
-                            info4.mY = int.Parse(str7);
+                            bmpInfo.mY = int.Parse(value);
                             continue;
                         }
-                        if (str6.Equals("NeedScale"))
+                        if (name.Equals("NeedScale"))
                         {
-                            info4.m_NeedScale = str7.ToLower().Equals("true");
+                            bmpInfo.m_NeedScale = value.ToLower().Equals("true");
                         }
                     }
-                    item.mBmpDrawList.Add(info4);
+                    item.mBmpDrawList.Add(bmpInfo);
                 }
                 this.mSkinTypeList.Add(item);
                 Debug.WriteLine("*************************************************");
@@ -431,9 +431,9 @@ namespace AndroidSkinTool
 
         private static void Swap(ArrayList drawList, int i, int j)
         {
-            int num = ((FieldInfo) drawList[i]).mLayer;
+            int layer = ((FieldInfo) drawList[i]).mLayer;
             ((FieldInfo) drawList[i]).mLayer = ((FieldInfo) drawList[j]).mLayer;
-            ((FieldInfo) drawList[j]).mLayer = num;
+            ((FieldInfo) drawList[j]).mLayer = layer;
         }
 
         /// <summary>
@@ -443,160 +443,158 @@ namespace AndroidSkinTool
         public void SaveInfoToVerify()
         {
             XmlDocument document = new XmlDocument();
-            XmlDeclaration newChild = document.CreateXmlDeclaration("1.0", "utf-8", null);
-            document.AppendChild(newChild);
-            XmlElement element = document.CreateElement("", "SkinInformation", "");
-            element.SetAttribute("Name",  this.mSkinName);
-            element.SetAttribute("Author", this.mAuthorName);
-            element.SetAttribute("Description", this.mDesp);
-            element.SetAttribute("SkinVersion", "1.00");
-            element.SetAttribute("SkinEngineVersion", engineVersion);
-            XmlElement element2 = document.CreateElement("", KTagResolutions, "");
+            XmlDeclaration declaration = document.CreateXmlDeclaration("1.0", "utf-8", null);
+            document.AppendChild(declaration);
+            XmlElement root = document.CreateElement("", "SkinInformation", "");
+            root.SetAttribute("Name",  this.mSkinName);
+            root.SetAttribute("Author", this.mAuthorName);
+            root.SetAttribute("Description", this.mDesp);
+            root.SetAttribute("SkinVersion", "1.00");
+            root.SetAttribute("SkinEngineVersion", engineVersion);
+            XmlElement resolutions = document.CreateElement("", KTagResolutions, "");
             int count = Gl.mSelectScreenTypsItems.Count;
-            element2.SetAttribute("count", count.ToString());
-            string str = "";
+            resolutions.SetAttribute("count", count.ToString());
+            string styles = "";
             // Styles are joined with commas and the trailing comma is cut below. With no styles
             // selected, the style attribute is left out.
             for (int i = 0; i < Gl.mSelectStyleItems.Count; i++)
             {
-                str = str + Gl.mSelectStyleItems[i].getWidgetDesp() + ",";
+                styles = styles + Gl.mSelectStyleItems[i].getWidgetDesp() + ",";
             }
-            if (!str.Equals(""))
+            if (!styles.Equals(""))
             {
-                element2.SetAttribute("style",  str.Substring(0, str.Length - 1));
+                resolutions.SetAttribute("style",  styles.Substring(0, styles.Length - 1));
             }
             for (int j = 0; j < count; j++)
             {
-                XmlElement element3 = document.CreateElement("", "Single", "");
-                element3.SetAttribute("Resolution", Gl.mSelectScreenTypsItems[j].getText());
-                element2.AppendChild(element3);
+                XmlElement single = document.CreateElement("", "Single", "");
+                single.SetAttribute("Resolution", Gl.mSelectScreenTypsItems[j].getText());
+                resolutions.AppendChild(single);
             }
-            element.AppendChild(element2);
-            document.AppendChild(element);
+            root.AppendChild(resolutions);
+            document.AppendChild(root);
             document.Save(FileUtil.getTempDir() + "verify.xml");
         }
 
         public void SaveXml(string filename)
         {
             XmlDocument document = new XmlDocument();
-            XmlDeclaration newChild = document.CreateXmlDeclaration("1.0", "utf-8", null);
-            document.AppendChild(newChild);
-            XmlElement element = document.CreateElement("", "SkinInformation", "");
-            element.SetAttribute("Name", this.mSkinName);
-            element.SetAttribute("Author", this.mAuthorName);
-            element.SetAttribute("Description", this.mDesp);
-            element.SetAttribute("SkinVersion", "1.00");
-            element.SetAttribute("SkinEngineVersion", engineVersion);
-            element.SetAttribute("Mac", this.mMacAddr);
-            element.SetAttribute("Typeface", this.mTypeface);
-            foreach (SkinInfo info in this.mSkinTypeList)
+            XmlDeclaration declaration = document.CreateXmlDeclaration("1.0", "utf-8", null);
+            document.AppendChild(declaration);
+            XmlElement root = document.CreateElement("", "SkinInformation", "");
+            root.SetAttribute("Name", this.mSkinName);
+            root.SetAttribute("Author", this.mAuthorName);
+            root.SetAttribute("Description", this.mDesp);
+            root.SetAttribute("SkinVersion", "1.00");
+            root.SetAttribute("SkinEngineVersion", engineVersion);
+            root.SetAttribute("Mac", this.mMacAddr);
+            root.SetAttribute("Typeface", this.mTypeface);
+            foreach (SkinInfo skin in this.mSkinTypeList)
             {
-                // flag stays true when this skin's resolution is not selected, and flag2 when its
-                // widget style is not selected.
-                bool flag = true;
-                bool flag2 = true;
-                foreach (Gl.ScreenTypeItem item in Gl.mSelectScreenTypsItems)
+                bool resolutionUnselected = true;
+                bool styleUnselected = true;
+                foreach (Gl.ScreenTypeItem screenItem in Gl.mSelectScreenTypsItems)
                 {
-                    if (item.getScreenType() == info.mScreenType)
+                    if (screenItem.getScreenType() == skin.mScreenType)
                     {
-                        flag = false;
+                        resolutionUnselected = false;
                         break;
                     }
                 }
-                foreach (Gl.WidgetStyleItem item2 in Gl.mSelectStyleItems)
+                foreach (Gl.WidgetStyleItem styleItem in Gl.mSelectStyleItems)
                 {
-                    if (item2.getWidgetStyle() == info.mWidgetStyle)
+                    if (styleItem.getWidgetStyle() == skin.mWidgetStyle)
                     {
-                        flag2 = false;
+                        styleUnselected = false;
                         break;
                     }
                 }
                 // A skin whose style is unselected has its background file deleted and is not
                 // written.
-                if (flag2)
+                if (styleUnselected)
                 {
-                    FileUtil.deleteBgFile(info.mWidgetStyle);
+                    FileUtil.deleteBgFile(skin.mWidgetStyle);
                     continue;
                 }
                 // A skin whose style is selected but whose resolution is not is left out of the
                 // file without deleting anything.
-                if (!flag)
+                if (!resolutionUnselected)
                 {
-                    XmlElement element2 = document.CreateElement("SingleScreenSetting");
-                    element2.SetAttribute("useOrgNumberIcon", info.mUseOrgNumberIcon.ToString());
-                    element2.SetAttribute("useOrgBackground", info.mUseOrgBackground.ToString());
-                    element2.SetAttribute("useOrgWeahterIcon", info.mUseOrgWeatherIcon.ToString());
-                    element2.SetAttribute("UseColorMask", info.m_UseColorMask.ToString());
+                    XmlElement screenElement = document.CreateElement("SingleScreenSetting");
+                    screenElement.SetAttribute("useOrgNumberIcon", skin.mUseOrgNumberIcon.ToString());
+                    screenElement.SetAttribute("useOrgBackground", skin.mUseOrgBackground.ToString());
+                    screenElement.SetAttribute("useOrgWeahterIcon", skin.mUseOrgWeatherIcon.ToString());
+                    screenElement.SetAttribute("UseColorMask", skin.m_UseColorMask.ToString());
                     // Written as lowercase hex with no leading zeros, for example 0x00FF00 becomes
                     // "ff00". Convert.ToInt32(..., 16) reads this back to the same value.
-                    element2.SetAttribute("DefaultMaskColor", Convert.ToString(info.m_DefaultMaskColor, 16));
-                    element2.SetAttribute("DefaultMaskAlpha", Convert.ToString(info.m_DefaultMaskAlpha));
-                    element2.SetAttribute("WidgetType", Gl.getWidgetStyleStr(info.mWidgetStyle));
-                    element2.SetAttribute("Orientation", "vertical");
-                    element2.SetAttribute("Resolution", Gl.getScreenTypeStr(info.mScreenType));
-                    WidgetDetail deskTopDetail = WidgetInfo.getDeskTopDetail(info.mScreenType, info.mWidgetStyle);
+                    screenElement.SetAttribute("DefaultMaskColor", Convert.ToString(skin.m_DefaultMaskColor, 16));
+                    screenElement.SetAttribute("DefaultMaskAlpha", Convert.ToString(skin.m_DefaultMaskAlpha));
+                    screenElement.SetAttribute("WidgetType", Gl.getWidgetStyleStr(skin.mWidgetStyle));
+                    screenElement.SetAttribute("Orientation", "vertical");
+                    screenElement.SetAttribute("Resolution", Gl.getScreenTypeStr(skin.mScreenType));
+                    WidgetDetail deskTopDetail = WidgetInfo.getDeskTopDetail(skin.mScreenType, skin.mWidgetStyle);
                     // Written as width*height of the widget in pixels for this resolution and
                     // style. The reader ignores it.
-                    element2.SetAttribute("CanvasSize", deskTopDetail.mWidgetRealSizePx.Width + "*" + deskTopDetail.mWidgetRealSizePx.Height);
-                    foreach (TextInfo info2 in info.mTextDrawList)
+                    screenElement.SetAttribute("CanvasSize", deskTopDetail.mWidgetRealSizePx.Width + "*" + deskTopDetail.mWidgetRealSizePx.Height);
+                    foreach (TextInfo textInfo in skin.mTextDrawList)
                     {
-                        XmlElement element3 = document.CreateElement("DrawText");
-                        element3.SetAttribute("TextKey", info2.mUserSettingText);
-                        element3.SetAttribute("X", info2.mX.ToString());
-                        element3.SetAttribute("Y", info2.mY.ToString());
-                        element3.SetAttribute("Size", info2.mSize.ToString());
+                        XmlElement textElement = document.CreateElement("DrawText");
+                        textElement.SetAttribute("TextKey", textInfo.mUserSettingText);
+                        textElement.SetAttribute("X", textInfo.mX.ToString());
+                        textElement.SetAttribute("Y", textInfo.mY.ToString());
+                        textElement.SetAttribute("Size", textInfo.mSize.ToString());
                         // Font is always written empty, so m_FoneName does not survive a save and
                         // reload.
-                        element3.SetAttribute("Font", "");
-                        element3.SetAttribute("Color", Convert.ToString(info2.mColor, 16));
-                        element3.SetAttribute("Direction", info2.m_DirecitonType.ToString());
-                        if (info2.m_Align == SkinInfo.AlignType.AT_LEFT)
+                        textElement.SetAttribute("Font", "");
+                        textElement.SetAttribute("Color", Convert.ToString(textInfo.mColor, 16));
+                        textElement.SetAttribute("Direction", textInfo.m_DirecitonType.ToString());
+                        if (textInfo.m_Align == SkinInfo.AlignType.AT_LEFT)
                         {
-                            element3.SetAttribute("Align",  "left");
+                            textElement.SetAttribute("Align",  "left");
                         }
-                        else if (info2.m_Align == SkinInfo.AlignType.AT_MID)
+                        else if (textInfo.m_Align == SkinInfo.AlignType.AT_MID)
                         {
-                            element3.SetAttribute("Align", "center");
+                            textElement.SetAttribute("Align", "center");
                         }
                         else
                         {
-                            element3.SetAttribute("Align","right");
+                            textElement.SetAttribute("Align","right");
                         }
-                        bool boldB = ((info2.mFontStyle & FontStyle.Bold) == FontStyle.Bold);
-                        element3.SetAttribute("Bold", boldB.ToString());
+                        bool bold = ((textInfo.mFontStyle & FontStyle.Bold) == FontStyle.Bold);
+                        textElement.SetAttribute("Bold", bold.ToString());
                         
 
-                        bool iboldB = ((info2.mFontStyle & FontStyle.Italic) == FontStyle.Italic);                        
-                        element3.SetAttribute("Italic", iboldB.ToString());
+                        bool italic = ((textInfo.mFontStyle & FontStyle.Italic) == FontStyle.Italic);                        
+                        textElement.SetAttribute("Italic", italic.ToString());
 
-                        bool uboldB = ((info2.mFontStyle & FontStyle.Underline) == FontStyle.Underline);                        
-                        element3.SetAttribute("Underline", uboldB.ToString());
-                        element3.SetAttribute("UseShadow", info2.m_UseShadow.ToString());
-                        element3.SetAttribute("ShadowSize", info2.mShadowSize.ToString());
-                        element3.SetAttribute("ShadowColor", Convert.ToString(info2.mShadowColor, 16));
-                        element3.SetAttribute("ShadowBlurSize", info2.m_ShadowBlurSize.ToString());
-                        element3.SetAttribute("ShadowOffsetX", info2.m_ShadowOffsetX.ToString());
-                        element3.SetAttribute("ShadowOffsetY", info2.m_ShadowOffsetY.ToString());
-                        element3.SetAttribute("Type", info2.m_ContentType.ToString());
-                        element2.AppendChild(element3);
+                        bool underline = ((textInfo.mFontStyle & FontStyle.Underline) == FontStyle.Underline);                        
+                        textElement.SetAttribute("Underline", underline.ToString());
+                        textElement.SetAttribute("UseShadow", textInfo.m_UseShadow.ToString());
+                        textElement.SetAttribute("ShadowSize", textInfo.mShadowSize.ToString());
+                        textElement.SetAttribute("ShadowColor", Convert.ToString(textInfo.mShadowColor, 16));
+                        textElement.SetAttribute("ShadowBlurSize", textInfo.m_ShadowBlurSize.ToString());
+                        textElement.SetAttribute("ShadowOffsetX", textInfo.m_ShadowOffsetX.ToString());
+                        textElement.SetAttribute("ShadowOffsetY", textInfo.m_ShadowOffsetY.ToString());
+                        textElement.SetAttribute("Type", textInfo.m_ContentType.ToString());
+                        screenElement.AppendChild(textElement);
                     }
-                    foreach (BmpInfo info3 in info.mBmpDrawList)
+                    foreach (BmpInfo bmpInfo in skin.mBmpDrawList)
                     {
-                        XmlElement element4 = document.CreateElement("DrawPicture");
-                        element4.SetAttribute("FileName", info3.mCusTomBmpName);
-                        element4.SetAttribute("Type", info3.getBmpKey());
-                        element4.SetAttribute("X", info3.mX.ToString());
-                        element4.SetAttribute("Y", info3.mY.ToString());
-                        element4.SetAttribute("Width", info3.mWidth.ToString());
-                        element4.SetAttribute("Height", info3.mHeight.ToString());
-                        element4.SetAttribute("NeedScale", info3.m_NeedScale.ToString());
-                        element2.AppendChild(element4);
+                        XmlElement pictureElement = document.CreateElement("DrawPicture");
+                        pictureElement.SetAttribute("FileName", bmpInfo.mCusTomBmpName);
+                        pictureElement.SetAttribute("Type", bmpInfo.getBmpKey());
+                        pictureElement.SetAttribute("X", bmpInfo.mX.ToString());
+                        pictureElement.SetAttribute("Y", bmpInfo.mY.ToString());
+                        pictureElement.SetAttribute("Width", bmpInfo.mWidth.ToString());
+                        pictureElement.SetAttribute("Height", bmpInfo.mHeight.ToString());
+                        pictureElement.SetAttribute("NeedScale", bmpInfo.m_NeedScale.ToString());
+                        screenElement.AppendChild(pictureElement);
                     }
-                    element.AppendChild(element2);
+                    root.AppendChild(screenElement);
                     continue;
                 }
             }
-            document.AppendChild(element);
+            document.AppendChild(root);
             // The old file is removed before saving.
             if (File.Exists(filename))
             {
@@ -627,19 +625,19 @@ namespace AndroidSkinTool
                 return null;
             }
             SkinInfo skin = GetSkin(previewScreenType, widgetStyle);
-            SkinInfo info2 = null;
+            SkinInfo newSkin = null;
             if (skin == null)
             {
-                info2 = new SkinInfo();
+                newSkin = new SkinInfo();
             }
             else
             {
-                info2 = new SkinInfo(skin, destScreenType);
+                newSkin = new SkinInfo(skin, destScreenType);
             }
-            info2.mWidgetStyle = widgetStyle;
-            info2.mScreenType = destScreenType;
-            info2.DoScale(this.GetScaleValue(widgetStyle, previewScreenType, destScreenType));
-            return info2;
+            newSkin.mWidgetStyle = widgetStyle;
+            newSkin.mScreenType = destScreenType;
+            newSkin.DoScale(this.GetScaleValue(widgetStyle, previewScreenType, destScreenType));
+            return newSkin;
         }
 
         /// <summary>
@@ -652,9 +650,9 @@ namespace AndroidSkinTool
             {
                 return 1.0;
             }
-            WidgetDetail deskTopDetail = WidgetInfo.getDeskTopDetail(srcType, style);
-            WidgetDetail detail2 = WidgetInfo.getDeskTopDetail(desType, style);
-            double d = ((double)detail2.mWidgetRealSizePx.Width) / ((double)deskTopDetail.mWidgetRealSizePx.Width);
+            WidgetDetail srcDetail = WidgetInfo.getDeskTopDetail(srcType, style);
+            WidgetDetail destDetail = WidgetInfo.getDeskTopDetail(desType, style);
+            double d = ((double)destDetail.mWidgetRealSizePx.Width) / ((double)srcDetail.mWidgetRealSizePx.Width);
             return d;
         }
 
@@ -671,12 +669,12 @@ namespace AndroidSkinTool
             }
             // Other styles are cloned aside before the list is cleared. They are appended after
             // the new entries, so the new entries come first.
-            List<SkinInfo> list = new List<SkinInfo>();
-            foreach (SkinInfo info2 in this.mSkinTypeList)
+            List<SkinInfo> otherStyles = new List<SkinInfo>();
+            foreach (SkinInfo existing in this.mSkinTypeList)
             {
-                if (info2.mWidgetStyle != TWidgetStyle.EWidgetStyle_5x2)
+                if (existing.mWidgetStyle != TWidgetStyle.EWidgetStyle_5x2)
                 {
-                    list.Add(info2.clone());
+                    otherStyles.Add(existing.clone());
                 }
             }
             this.mSkinTypeList.Clear();
@@ -689,12 +687,12 @@ namespace AndroidSkinTool
                 item.DoScale(this.GetScaleValue(item.mWidgetStyle, skin.mScreenType, item.mScreenType));
                 this.mSkinTypeList.Add(item);
             }
-            foreach (SkinInfo info3 in list)
+            foreach (SkinInfo other in otherStyles)
             {
-                this.mSkinTypeList.Add(info3.clone());
+                this.mSkinTypeList.Add(other.clone());
             }
-            list.Clear();
-            list = null;
+            otherStyles.Clear();
+            otherStyles = null;
             FileUtil.generateBg5x2File();
             return true;
         }
@@ -709,12 +707,12 @@ namespace AndroidSkinTool
             {
                 return false;
             }
-            List<SkinInfo> list = new List<SkinInfo>();
-            foreach (SkinInfo info2 in this.mSkinTypeList)
+            List<SkinInfo> otherStyles = new List<SkinInfo>();
+            foreach (SkinInfo existing in this.mSkinTypeList)
             {
-                if (info2.mWidgetStyle != TWidgetStyle.EWidgetStyle_5x1)
+                if (existing.mWidgetStyle != TWidgetStyle.EWidgetStyle_5x1)
                 {
-                    list.Add(info2.clone());
+                    otherStyles.Add(existing.clone());
                 }
             }
             this.mSkinTypeList.Clear();
@@ -725,12 +723,12 @@ namespace AndroidSkinTool
                 item.DoScale(this.GetScaleValue(item.mWidgetStyle, skin.mScreenType, item.mScreenType));
                 this.mSkinTypeList.Add(item);
             }
-            foreach (SkinInfo info3 in list)
+            foreach (SkinInfo other in otherStyles)
             {
-                this.mSkinTypeList.Add(info3.clone());
+                this.mSkinTypeList.Add(other.clone());
             }
-            list.Clear();
-            list = null;
+            otherStyles.Clear();
+            otherStyles = null;
             FileUtil.generateBg5x1File();
             return true;
         }
@@ -746,12 +744,12 @@ namespace AndroidSkinTool
             {
                 return false;
             }
-            List<SkinInfo> list = new List<SkinInfo>();
-            foreach (SkinInfo info2 in this.mSkinTypeList)
+            List<SkinInfo> otherStyles = new List<SkinInfo>();
+            foreach (SkinInfo existing in this.mSkinTypeList)
             {
-                if (info2.mWidgetStyle != curStyle)
+                if (existing.mWidgetStyle != curStyle)
                 {
-                    list.Add(info2.clone());
+                    otherStyles.Add(existing.clone());
                 }
             }
             this.mSkinTypeList.Clear();
@@ -762,12 +760,12 @@ namespace AndroidSkinTool
                 item.DoScale(this.GetScaleValue(item.mWidgetStyle, skin.mScreenType, item.mScreenType));
                 this.mSkinTypeList.Add(item);
             }
-            foreach (SkinInfo info3 in list)
+            foreach (SkinInfo other in otherStyles)
             {
-                this.mSkinTypeList.Add(info3.clone());
+                this.mSkinTypeList.Add(other.clone());
             }
-            list.Clear();
-            list = null;
+            otherStyles.Clear();
+            otherStyles = null;
             return true;
         }
 
@@ -778,40 +776,40 @@ namespace AndroidSkinTool
         /// </summary>
         public void makeAllStyles(TScreenType type)
         {
-            SkinInfo skin = this.GetSkin(type, TWidgetStyle.EWidgetStyle_4x1);
-            SkinInfo info2 = this.GetSkin(type, TWidgetStyle.EWidgetStyle_4x2);
-            SkinInfo info3 = this.GetSkin(type, TWidgetStyle.EWidgetStyle_5x1);
-            SkinInfo info4 = this.GetSkin(type, TWidgetStyle.EWidgetStyle_5x2);
+            SkinInfo skin4x1 = this.GetSkin(type, TWidgetStyle.EWidgetStyle_4x1);
+            SkinInfo skin4x2 = this.GetSkin(type, TWidgetStyle.EWidgetStyle_4x2);
+            SkinInfo skin5x1 = this.GetSkin(type, TWidgetStyle.EWidgetStyle_5x1);
+            SkinInfo skin5x2 = this.GetSkin(type, TWidgetStyle.EWidgetStyle_5x2);
             this.mSkinTypeList.Clear();
             for (int i = 0; i < Gl.mSelectScreenTypsItems.Count; i++)
             {
-                if (skin != null)
+                if (skin4x1 != null)
                 {
-                    SkinInfo item = new SkinInfo(skin, Gl.mSelectScreenTypsItems[i].getScreenType());
+                    SkinInfo item = new SkinInfo(skin4x1, Gl.mSelectScreenTypsItems[i].getScreenType());
                     item.mWidgetStyle = TWidgetStyle.EWidgetStyle_4x1;
-                    item.DoScale(this.GetScaleValue(item.mWidgetStyle, skin.mScreenType, item.mScreenType));
+                    item.DoScale(this.GetScaleValue(item.mWidgetStyle, skin4x1.mScreenType, item.mScreenType));
                     this.mSkinTypeList.Add(item);
                 }
-                if (info2 != null)
+                if (skin4x2 != null)
                 {
-                    SkinInfo info6 = new SkinInfo(info2, Gl.mSelectScreenTypsItems[i].getScreenType());
-                    info6.mWidgetStyle = TWidgetStyle.EWidgetStyle_4x2;
-                    info6.DoScale(this.GetScaleValue(info6.mWidgetStyle, info2.mScreenType, info6.mScreenType));
-                    this.mSkinTypeList.Add(info6);
+                    SkinInfo item = new SkinInfo(skin4x2, Gl.mSelectScreenTypsItems[i].getScreenType());
+                    item.mWidgetStyle = TWidgetStyle.EWidgetStyle_4x2;
+                    item.DoScale(this.GetScaleValue(item.mWidgetStyle, skin4x2.mScreenType, item.mScreenType));
+                    this.mSkinTypeList.Add(item);
                 }
-                if (info3 != null)
+                if (skin5x1 != null)
                 {
-                    SkinInfo info7 = new SkinInfo(info3, Gl.mSelectScreenTypsItems[i].getScreenType());
-                    info7.mWidgetStyle = TWidgetStyle.EWidgetStyle_5x1;
-                    info7.DoScale(this.GetScaleValue(info7.mWidgetStyle, info3.mScreenType, info7.mScreenType));
-                    this.mSkinTypeList.Add(info7);
+                    SkinInfo item = new SkinInfo(skin5x1, Gl.mSelectScreenTypsItems[i].getScreenType());
+                    item.mWidgetStyle = TWidgetStyle.EWidgetStyle_5x1;
+                    item.DoScale(this.GetScaleValue(item.mWidgetStyle, skin5x1.mScreenType, item.mScreenType));
+                    this.mSkinTypeList.Add(item);
                 }
-                if (info4 != null)
+                if (skin5x2 != null)
                 {
-                    SkinInfo info8 = new SkinInfo(info4, Gl.mSelectScreenTypsItems[i].getScreenType());
-                    info8.mWidgetStyle = TWidgetStyle.EWidgetStyle_5x2;
-                    info8.DoScale(this.GetScaleValue(info8.mWidgetStyle, info4.mScreenType, info8.mScreenType));
-                    this.mSkinTypeList.Add(info8);
+                    SkinInfo item = new SkinInfo(skin5x2, Gl.mSelectScreenTypsItems[i].getScreenType());
+                    item.mWidgetStyle = TWidgetStyle.EWidgetStyle_5x2;
+                    item.DoScale(this.GetScaleValue(item.mWidgetStyle, skin5x2.mScreenType, item.mScreenType));
+                    this.mSkinTypeList.Add(item);
                 }
             }
         }
