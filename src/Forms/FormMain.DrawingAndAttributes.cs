@@ -121,17 +121,17 @@ namespace AndroidSkinTool.Forms
                             image = Image.FromFile(filePath);
                         }
                         // Moves from widget coordinates to preview pixels. X and Y both use the X
-                        // scale, so the aspect ratio is kept. The +4 and KDrawOffsetY offsets
-                        // match the red outline drawn at the end. For example, mX 100 at scale 0.5
-                        // gives drawX 54.
-                        int drawX = (int)(bmpInfo.mX * WidgetInfo.getDrawScaleX()) + 4;
+                        // scale, so the aspect ratio is kept. The KDrawOffsetX and KDrawOffsetY
+                        // offsets match the red outline drawn at the end. For example, mX 100 at
+                        // scale 0.5 gives drawX 54.
+                        int drawX = (int)(bmpInfo.mX * WidgetInfo.getDrawScaleX()) + KDrawOffsetX;
                         int drawY = (int)(bmpInfo.mY * WidgetInfo.getDrawScaleX()) + KDrawOffsetY;
                         int drawWidth = (int)(bmpInfo.mWidth * WidgetInfo.getDrawScaleX());
                         int drawHeight = (int)(bmpInfo.mHeight * WidgetInfo.getDrawScaleX());
                         // Stores the on-screen rectangle, which other handlers can use for
                         // hit-testing and dragging. It is set before drawing, so it is updated
                         // even if DrawImage throws.
-                        bmpInfo.SetRectangle((float)drawX, (float)drawY, (float)drawWidth, (float)drawHeight);
+                        bmpInfo.SetRectangle(drawX, drawY, drawWidth, drawHeight);
                         this.mBmpGraphics.DrawImage(image, drawX, drawY, drawWidth, drawHeight);
                         // mNeedRemoveHighlight turns off the selection boxes, so the image comes
                         // out without blue or red outlines.
@@ -261,10 +261,10 @@ namespace AndroidSkinTool.Forms
                     {
                         try
                         {
-                            Image image2 = null;
+                            Image image = null;
                             if (this.mSkinXmlLoader.mSkinEngineVersion >= 6.1f)
                             {
-                                Stream stream2 = null;
+                                Stream stream = null;
                                 if (!developerMode)
                                 {
                                     // The decryption fallback below mirrors the background pass,
@@ -275,52 +275,52 @@ namespace AndroidSkinTool.Forms
                                         {
                                             try
                                             {
-                                                image2 = Image.FromFile(fileName);
+                                                image = Image.FromFile(fileName);
                                             }
                                             catch (System.Exception)
                                             {
-                                                image2 = null;
+                                                image = null;
                                             }
                                         }
-                                        if (image2 == null && new System.IO.FileInfo(fileName).Exists)
+                                        if (image == null && new System.IO.FileInfo(fileName).Exists)
                                         {
-                                            stream2 = DesUtil.DecryptFile(fileName);
-                                            using (Image decoded = Image.FromStream(stream2))
+                                            stream = DesUtil.DecryptFile(fileName);
+                                            using (Image decoded = Image.FromStream(stream))
                                             {
-                                                image2 = new Bitmap(decoded);
+                                                image = new Bitmap(decoded);
                                             }
-                                            if (stream2 != null)
+                                            if (stream != null)
                                             {
-                                                stream2.Dispose();
+                                                stream.Dispose();
                                             }
                                             DesUtil.setHasEncrypt(true);
                                         }
                                     }
                                     else
                                     {
-                                        image2 = Image.FromFile(fileName);
+                                        image = Image.FromFile(fileName);
                                     }
                                 }
                                 else
                                 {
-                                    image2 = Image.FromFile(fileName);
+                                    image = Image.FromFile(fileName);
                                 }
                             }
                             else
                             {
-                                image2 = Image.FromFile(fileName);
+                                image = Image.FromFile(fileName);
                             }
-                            int drawX = (int)(bmpInfo.mX * WidgetInfo.getDrawScaleX()) + 4;
+                            int drawX = (int)(bmpInfo.mX * WidgetInfo.getDrawScaleX()) + KDrawOffsetX;
                             int drawY = (int)(bmpInfo.mY * WidgetInfo.getDrawScaleX()) + KDrawOffsetY;
                             int drawWidth = (int)(bmpInfo.mWidth * WidgetInfo.getDrawScaleX());
                             int drawHeight = (int)(bmpInfo.mHeight * WidgetInfo.getDrawScaleX());
-                            this.mBmpGraphics.DrawImage(image2, drawX, drawY, drawWidth, drawHeight);
-                            bmpInfo.SetRectangle((float)drawX, (float)drawY, (float)drawWidth, (float)drawHeight);
+                            this.mBmpGraphics.DrawImage(image, drawX, drawY, drawWidth, drawHeight);
+                            bmpInfo.SetRectangle(drawX, drawY, drawWidth, drawHeight);
                             if (bmpInfo.isHighLighted() && !this.mNeedRemoveHighlight)
                             {
                                 this.mBmpGraphics.DrawRectangle(System.Drawing.Pens.Blue, drawX, drawY, drawWidth, drawHeight);
                             }
-                            image2.Dispose();
+                            image.Dispose();
                         }
                         catch
                         {
@@ -340,7 +340,7 @@ namespace AndroidSkinTool.Forms
             {
                 // Shadow pass: the text is drawn at its position plus the shadow offset into the
                 // separate mTextBuffer, which is blurred afterwards.
-                location.X = (textInfo.mX + textInfo.m_ShadowOffsetX) * WidgetInfo.getDrawScaleX() + 4f;
+                location.X = (textInfo.mX + textInfo.m_ShadowOffsetX) * WidgetInfo.getDrawScaleX() + KDrawOffsetX;
                 // Font size is mSize minus 2, scaled, with a minimum of one scale unit. The same
                 // formula is used in the text pass, so the shadow and the text line up. For
                 // example, mSize 20 at scale 0.5 gives 9 px.
@@ -369,10 +369,10 @@ namespace AndroidSkinTool.Forms
                 }
                 // The 10000 width lets a single line be measured without wrapping.
                 SizeF sizeF = this.mTextGraphics.MeasureString(textInfo.mRealShowText, this.mMyFont, 10000, stringFormat);
-                // Android places text by its baseline and GDI+ by its top-left corner. The
-                // constant 60 and ANDROID_TO_WIN_TEXT times the measured height move the point up
+                // Android places text by its baseline and GDI+ by its top-left corner.
+                // KDrawOffsetY and ANDROID_TO_WIN_TEXT times the measured height move the point up
                 // to match.
-                location.Y = (textInfo.mY + textInfo.m_ShadowOffsetY) * WidgetInfo.getDrawScaleX() + 60f - sizeF.Height * ANDROID_TO_WIN_TEXT;
+                location.Y = (textInfo.mY + textInfo.m_ShadowOffsetY) * WidgetInfo.getDrawScaleX() + KDrawOffsetY - sizeF.Height * ANDROID_TO_WIN_TEXT;
                 if (SkinInfo.AlignType.AT_LEFT == textInfo.m_Align)
                 {
                     stringFormat.Alignment = System.Drawing.StringAlignment.Near;
@@ -419,21 +419,21 @@ namespace AndroidSkinTool.Forms
                 {
                     fontSize = WidgetInfo.getDrawScaleX();
                 }
-                location.X = textInfo.mX * WidgetInfo.getDrawScaleX() + 4f;
-                FontStyle fontStyle2 = textInfo.mFontStyle;
-                this.mMyFont = new Font(this.mFontFamily, fontSize, fontStyle2, GraphicsUnit.Pixel);
-                StringFormat stringFormat2 = new StringFormat();
-                stringFormat2.LineAlignment = System.Drawing.StringAlignment.Center;
+                location.X = textInfo.mX * WidgetInfo.getDrawScaleX() + KDrawOffsetX;
+                FontStyle fontStyle = textInfo.mFontStyle;
+                this.mMyFont = new Font(this.mFontFamily, fontSize, fontStyle, GraphicsUnit.Pixel);
+                StringFormat stringFormat = new StringFormat();
+                stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
                 if (SkinInfo.DirectionType.Horizontal == textInfo.m_DirecitonType)
                 {
-                    stringFormat2.FormatFlags &= ~ (StringFormatFlags.DirectionVertical);
+                    stringFormat.FormatFlags &= ~ (StringFormatFlags.DirectionVertical);
                 }
                 else
                 {
-                    stringFormat2.FormatFlags |= StringFormatFlags.DirectionVertical;
+                    stringFormat.FormatFlags |= StringFormatFlags.DirectionVertical;
                 }
-                SizeF sizeF2 = this.mTextGraphics.MeasureString(textInfo.mRealShowText, this.mMyFont, 10000, stringFormat2);
-                location.Y = textInfo.mY * WidgetInfo.getDrawScaleX() + 60f - sizeF2.Height * ANDROID_TO_WIN_TEXT;
+                SizeF sizeF = this.mTextGraphics.MeasureString(textInfo.mRealShowText, this.mMyFont, 10000, stringFormat);
+                location.Y = textInfo.mY * WidgetInfo.getDrawScaleX() + KDrawOffsetY - sizeF.Height * ANDROID_TO_WIN_TEXT;
                 // tfShowPos is the top-left of the hit and highlight box. DrawString uses location
                 // as an anchor that depends on the alignment, so the box is shifted by the
                 // measured size to cover the text. For Far alignment it moves left by the full
@@ -445,20 +445,20 @@ namespace AndroidSkinTool.Forms
                     tfShowPos.Y = location.Y - fontSize / 3f * 2f;
                     if (SkinInfo.AlignType.AT_LEFT == textInfo.m_Align)
                     {
-                        stringFormat2.Alignment = System.Drawing.StringAlignment.Near;
+                        stringFormat.Alignment = System.Drawing.StringAlignment.Near;
                         tfShowPos.X = location.X;
                     }
                     else
                     {
                         if (textInfo.m_Align == SkinInfo.AlignType.AT_MID)
                         {
-                            stringFormat2.Alignment = System.Drawing.StringAlignment.Center;
-                            tfShowPos.X = location.X - sizeF2.Width / 2f;
+                            stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+                            tfShowPos.X = location.X - sizeF.Width / 2f;
                         }
                         else
                         {
-                            stringFormat2.Alignment = System.Drawing.StringAlignment.Far;
-                            tfShowPos.X = location.X - sizeF2.Width;
+                            stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+                            tfShowPos.X = location.X - sizeF.Width;
                         }
                     }
                 }
@@ -466,53 +466,53 @@ namespace AndroidSkinTool.Forms
                 {
                     // For vertical text, the box is centred across X, and the alignment changes
                     // where it sits along Y.
-                    tfShowPos.X = location.X - sizeF2.Width / 2f;
+                    tfShowPos.X = location.X - sizeF.Width / 2f;
                     if (SkinInfo.AlignType.AT_LEFT == textInfo.m_Align)
                     {
-                        stringFormat2.Alignment = System.Drawing.StringAlignment.Near;
+                        stringFormat.Alignment = System.Drawing.StringAlignment.Near;
                         tfShowPos.Y = location.Y;
                     }
                     else
                     {
                         if (textInfo.m_Align == SkinInfo.AlignType.AT_MID)
                         {
-                            stringFormat2.Alignment = System.Drawing.StringAlignment.Center;
-                            tfShowPos.Y = location.Y - sizeF2.Height / 2f;
+                            stringFormat.Alignment = System.Drawing.StringAlignment.Center;
+                            tfShowPos.Y = location.Y - sizeF.Height / 2f;
                         }
                         else
                         {
-                            stringFormat2.Alignment = System.Drawing.StringAlignment.Far;
-                            tfShowPos.Y = location.Y - sizeF2.Height;
+                            stringFormat.Alignment = System.Drawing.StringAlignment.Far;
+                            tfShowPos.Y = location.Y - sizeF.Height;
                         }
                     }
                 }
-                Color color2 = Color.FromArgb((textInfo.mColor & 0x00FF0000) >> 16, (textInfo.mColor & 0xFF00) >> 8, textInfo.mColor & 0xFF);
-                Brush brush2 = new SolidBrush(color2);
+                Color color = Color.FromArgb((textInfo.mColor & 0x00FF0000) >> 16, (textInfo.mColor & 0xFF00) >> 8, textInfo.mColor & 0xFF);
+                Brush brush = new SolidBrush(color);
                 textInfo.mRealShowText = TextAbout.replaceKeyToExample(textInfo.mUserSettingText);
-                this.mBmpGraphics.DrawString(textInfo.mRealShowText, this.mMyFont, brush2, location, stringFormat2);
+                this.mBmpGraphics.DrawString(textInfo.mRealShowText, this.mMyFont, brush, location, stringFormat);
                 // The hit rectangle drops the bottom sixth of the measured height, which trims the
                 // extra line spacing that MeasureString adds. The blue box drops this only for
                 // horizontal text.
-                System.Drawing.RectangleF tfShowRect = new System.Drawing.RectangleF(tfShowPos.X, tfShowPos.Y, sizeF2.Width, sizeF2.Height - sizeF2.Height / 6f);
+                System.Drawing.RectangleF tfShowRect = new System.Drawing.RectangleF(tfShowPos.X, tfShowPos.Y, sizeF.Width, sizeF.Height - sizeF.Height / 6f);
                 textInfo.SetRectangle(tfShowRect);
                 if (textInfo.isHighLighted() && !this.mNeedRemoveHighlight)
                 {
                     float heightTrim = 0f;
                     if (SkinInfo.DirectionType.Horizontal == textInfo.m_DirecitonType)
                     {
-                        heightTrim = sizeF2.Height / 6f;
+                        heightTrim = sizeF.Height / 6f;
                     }
-                    this.mBmpGraphics.DrawRectangle(System.Drawing.Pens.Blue, tfShowPos.X, tfShowPos.Y, sizeF2.Width, sizeF2.Height - heightTrim);
+                    this.mBmpGraphics.DrawRectangle(System.Drawing.Pens.Blue, tfShowPos.X, tfShowPos.Y, sizeF.Width, sizeF.Height - heightTrim);
                 }
-                brush2.Dispose();
-                stringFormat2.Dispose();
+                brush.Dispose();
+                stringFormat.Dispose();
                 this.mMyFont.Dispose();
             }
             if (!this.mNeedRemoveHighlight)
             {
-                // The red rectangle marks the widget canvas edge, using the same +4 and
+                // The red rectangle marks the widget canvas edge, using the same KDrawOffsetX and
                 // KDrawOffsetY origin as the elements.
-                this.mBmpGraphics.DrawRectangle(System.Drawing.Pens.Red, 4, KDrawOffsetY, WidgetInfo.getCanvasWidth() - 1, WidgetInfo.getCanvasHeight() - 1);
+                this.mBmpGraphics.DrawRectangle(System.Drawing.Pens.Red, KDrawOffsetX, KDrawOffsetY, WidgetInfo.getCanvasWidth() - 1, WidgetInfo.getCanvasHeight() - 1);
             }
             if (this.mGraphics != null)
             {
@@ -1001,20 +1001,20 @@ namespace AndroidSkinTool.Forms
                     // The new height is rounded down and clamped to the control minimum. For
                     // example, width 100 at ratio 2.0 gives height 50.
                     int newHeight = (int)((double)this.ncd_width.Value / this.mFixXYScale);
-                    if ((decimal)newHeight < this.ncd_height.Minimum)
+                    if (newHeight < this.ncd_height.Minimum)
                     {
                         newHeight = (int)this.ncd_height.Minimum;
                     }
-                    else if ((decimal)newHeight > this.ncd_height.Maximum)
+                    else if (newHeight > this.ncd_height.Maximum)
                     {
                         newHeight = (int)this.ncd_height.Maximum;
                     }
                     // The flag is set only when the value really changes, because setting the same
                     // value raises no event and would leave the flag stuck on.
-                    if (this.ncd_height.Value != (decimal)newHeight)
+                    if (this.ncd_height.Value != newHeight)
                     {
                         this.mIsFixingXY = true;
-                        this.ncd_height.Value = (decimal)newHeight;
+                        this.ncd_height.Value = newHeight;
                     }
                 }
             }
@@ -1031,18 +1031,18 @@ namespace AndroidSkinTool.Forms
                 else
                 {
                     int newWidth = (int)(this.mFixXYScale * (double)this.ncd_height.Value);
-                    if ((decimal)newWidth < this.ncd_width.Minimum)
+                    if (newWidth < this.ncd_width.Minimum)
                     {
                         newWidth = (int)this.ncd_width.Minimum;
                     }
-                    else if ((decimal)newWidth > this.ncd_width.Maximum)
+                    else if (newWidth > this.ncd_width.Maximum)
                     {
                         newWidth = (int)this.ncd_width.Maximum;
                     }
-                    if (this.ncd_width.Value != (decimal)newWidth)
+                    if (this.ncd_width.Value != newWidth)
                     {
                         this.mIsFixingXY = true;
-                        this.ncd_width.Value = (decimal)newWidth;
+                        this.ncd_width.Value = newWidth;
                     }
                 }
             }

@@ -655,28 +655,28 @@ namespace AndroidSkinTool.Forms
             var offsetX = mouseEvent.Location.X - mDragStartPos.X;
             var offsetY = mouseEvent.Location.Y - mDragStartPos.Y;
             mDragStartPos = mouseEvent.Location;
-            WidgetDetail widgetInfo = WidgetInfo.getDeskTopDetail(Gl.mCurScreenType, Gl.mCurWidgetStyle);
+            WidgetDetail widgetDetail = WidgetInfo.getDeskTopDetail(Gl.mCurScreenType, Gl.mCurWidgetStyle);
 
-            // The screen position is converted to widget coordinates using the left margin of 4
-            // and KDrawOffsetY, then clamped to the widget size for the coordinate labels. The Y
+            // The screen position is converted to widget coordinates using KDrawOffsetX and
+            // KDrawOffsetY, then clamped to the widget size for the coordinate labels. The Y
             // value is also divided by getDrawScaleX.
-            int x = (int)((mouseEvent.Location.X - 4) / WidgetInfo.getDrawScaleX());
+            int x = (int)((mouseEvent.Location.X - KDrawOffsetX) / WidgetInfo.getDrawScaleX());
             if (x < 0)
             {
                 x = 0;
             }
-            else if (x > widgetInfo.mWidgetRealSizePx.Width)
+            else if (x > widgetDetail.mWidgetRealSizePx.Width)
             {
-                x = (int)widgetInfo.mWidgetRealSizePx.Width;
+                x = (int)widgetDetail.mWidgetRealSizePx.Width;
             }
             int y = (int)((mouseEvent.Location.Y - KDrawOffsetY) / WidgetInfo.getDrawScaleX());
             if (y < 0)
             {
                 y = 0;
             }
-            else if (y > widgetInfo.mWidgetRealSizePx.Height)
+            else if (y > widgetDetail.mWidgetRealSizePx.Height)
             {
-                y = (int)widgetInfo.mWidgetRealSizePx.Height;
+                y = (int)widgetDetail.mWidgetRealSizePx.Height;
             }
 
             lbCoorX.Text = "X = " + x;
