@@ -121,35 +121,35 @@ namespace AndroidSkinTool
             int curCategory = 0;
             int curItemIndex = 0;
             int itemDetailType = (int)type;
-            if (itemDetailType >= 0 && itemDetailType < 7)
+            if (itemDetailType >= 0 && itemDetailType < (int)TBmpType.ETypeBackground)
             {
                 curCategory = 0;
                 curItemIndex = itemDetailType;
             }
-            else if (itemDetailType == 7)
+            else if (itemDetailType == (int)TBmpType.ETypeBackground)
             {
                 curCategory = 1;
-                curItemIndex = itemDetailType - 7;
+                curItemIndex = itemDetailType - (int)TBmpType.ETypeBackground;
             }
-            else if (itemDetailType == 8)
+            else if (itemDetailType == (int)TBmpType.ETypeCustom)
             {
                 curCategory = 2;
-                curItemIndex = itemDetailType - 8;
+                curItemIndex = itemDetailType - (int)TBmpType.ETypeCustom;
             }
-            else if (itemDetailType >= 9 && itemDetailType < 22)
+            else if (itemDetailType >= (int)TBmpType.ETypeWeatherIconCur && itemDetailType < (int)TBmpType.ETypeWeatherIcon1Cur)
             {
                 curCategory = 3;
-                curItemIndex = itemDetailType - 9;
+                curItemIndex = itemDetailType - (int)TBmpType.ETypeWeatherIconCur;
             }
-            else if (itemDetailType >= 22 && itemDetailType < 35)
+            else if (itemDetailType >= (int)TBmpType.ETypeWeatherIcon1Cur && itemDetailType < (int)TBmpType.ETypeWeatherIcon2Cur)
             {
                 curCategory = 4;
-                curItemIndex = itemDetailType - 22;
+                curItemIndex = itemDetailType - (int)TBmpType.ETypeWeatherIcon1Cur;
             }
-            else if (itemDetailType >= 35 && itemDetailType < 48)
+            else if (itemDetailType >= (int)TBmpType.ETypeWeatherIcon2Cur && itemDetailType <= (int)TBmpType.ETypeWeatherIcon2FcNight5)
             {
                 curCategory = 5;
-                curItemIndex = itemDetailType - 35;
+                curItemIndex = itemDetailType - (int)TBmpType.ETypeWeatherIcon2Cur;
             }
             indices = new int[] { curCategory, curItemIndex };
             return indices;
@@ -159,27 +159,27 @@ namespace AndroidSkinTool
         {
             int category = 0;
             int itemDetailType = (int)type;
-            if (itemDetailType >= 0 && itemDetailType < 7)
+            if (itemDetailType >= 0 && itemDetailType < (int)TBmpType.ETypeBackground)
             {
                 category = 0;
             }
-            else if (itemDetailType == 7)
+            else if (itemDetailType == (int)TBmpType.ETypeBackground)
             {
                 category = 1;
             }
-            else if (itemDetailType == 8)
+            else if (itemDetailType == (int)TBmpType.ETypeCustom)
             {
                 category = 2;
             }
-            else if (itemDetailType >= 9 && itemDetailType < 22)
+            else if (itemDetailType >= (int)TBmpType.ETypeWeatherIconCur && itemDetailType < (int)TBmpType.ETypeWeatherIcon1Cur)
             {
                 category = 3;
             }
-            else if (itemDetailType >= 22 && itemDetailType < 35)
+            else if (itemDetailType >= (int)TBmpType.ETypeWeatherIcon1Cur && itemDetailType < (int)TBmpType.ETypeWeatherIcon2Cur)
             {
                 category = 4;
             }
-            else if (itemDetailType >= 35 && itemDetailType < 48)
+            else if (itemDetailType >= (int)TBmpType.ETypeWeatherIcon2Cur && itemDetailType <= (int)TBmpType.ETypeWeatherIcon2FcNight5)
             {
                 category = 5;
             }

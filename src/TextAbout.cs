@@ -119,9 +119,8 @@ namespace AndroidSkinTool
 
         /// <summary>
         /// Groups consecutive entries under the eight headings, in order. A new group starts at
-        /// indices 0, 1, 2, 17 (0x11), 21 (0x15), 33 (0x21), 34 (0x22) and 36 (0x24). These are the
-        /// first entries of custom, city, date, time, current weather, solar term, air index and
-        /// forecast.
+        /// indices 0, 1, 2, 17, 21, 33, 34 and 36. These are the first entries of custom, city,
+        /// date, time, current weather, solar term, air index and forecast.
         /// </summary>
         private static void initTextCategory()
         {
@@ -141,7 +140,7 @@ namespace AndroidSkinTool
             {
                 // Adding or removing an entry in init shifts these boundaries, and they must be
                 // updated with it. There must be exactly as many boundaries as names.
-                if (((((i == 0) || (i == 1)) || ((i == 2) || (i == 0x11))) || ((i == 0x15) || (i == 0x21))) || ((i == 0x22) || (i == 0x24)))
+                if (i == 0 || i == 1 || i == 2 || i == 17 || i == 21 || i == 33 || i == 34 || i == 36)
                 {
                     list = new ArrayList();
                     textOrderMap.Add(textNames[index], list);

@@ -226,7 +226,7 @@ namespace AndroidSkinTool.Forms
                 // If the skin defines no types, it gets all 11 screen types and the first 2 widget
                 // styles. One SkinInfo is made for every pair, so 11 × 2 = 22 entries, each taking
                 // the global "use original" flags.
-                for (int i = 0; i < 11; i++)
+                for (int i = 0; i < (int)TScreenType.EScreenEnd; i++)
                 {
                     Gl.ScreenTypeItem screenItem = new Gl.ScreenTypeItem((TScreenType)i);
                     Gl.mSelectScreenTypsItems.Add(screenItem);
@@ -979,7 +979,7 @@ namespace AndroidSkinTool.Forms
                 mBkgImage = null;
                 // A plain colour background uses the same 360x600 canvas size that
                 // LoadBackgroundImage enforces.
-                mBkgImage = new Bitmap(360, 600);
+                mBkgImage = new Bitmap((int)Gl.KScreenSizeWidth, (int)Gl.KScreenSizeHeight);
 
                 Graphics g = Graphics.FromImage(mBkgImage);
                 g.Clear(cd.Color);
@@ -992,7 +992,7 @@ namespace AndroidSkinTool.Forms
         private void btnEraseBg_Click(object sender, EventArgs e)
         {
             mBkgImage = null;
-            mBkgImage = new Bitmap(360, 600);
+            mBkgImage = new Bitmap((int)Gl.KScreenSizeWidth, (int)Gl.KScreenSizeHeight);
 
             Graphics g = Graphics.FromImage(mBkgImage);
             g.Clear(Color.White);
@@ -1011,9 +1011,9 @@ namespace AndroidSkinTool.Forms
                     mBkgImage = CommonUtil.LoadBitmap(mBackPath);
                     // Any other size is scaled to exactly 360x600. The preview canvas assumes this
                     // size.
-                    if (mBkgImage.Width != 360 || mBkgImage.Height != 600)
+                    if (mBkgImage.Width != Gl.KScreenSizeWidth || mBkgImage.Height != Gl.KScreenSizeHeight)
                     {
-                        mBkgImage = BmpInfo.ResizeImage(mBkgImage, 360, 600);
+                        mBkgImage = BmpInfo.ResizeImage(mBkgImage, (int)Gl.KScreenSizeWidth, (int)Gl.KScreenSizeHeight);
                     }
                 }
                 catch (Exception)

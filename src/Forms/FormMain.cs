@@ -88,7 +88,7 @@ namespace AndroidSkinTool.Forms
 
         private Bitmap mBkgImage = null;
 
-        const int KKeyValueDelete = 46;
+        const int KKeyValueDelete = (int)Keys.Delete;
 
         private Point mDragStartPos = new Point();
         private bool mStartDrag = false;
@@ -433,13 +433,13 @@ namespace AndroidSkinTool.Forms
         private void initBuffers()
         {
             // The drawing buffers have a fixed size of 360x600. Anything beyond that is cut off.
-            mBmpBuffer = new System.Drawing.Bitmap(360, 600);
+            mBmpBuffer = new System.Drawing.Bitmap((int)Gl.KScreenSizeWidth, (int)Gl.KScreenSizeHeight);
             mBmpGraphics = System.Drawing.Graphics.FromImage(mBmpBuffer);
             // The second assignment overrides the first. Only HighQuality stays in effect.
             mBmpGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             mBmpGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
-            mTextBuffer = new Bitmap(360, 600);
+            mTextBuffer = new Bitmap((int)Gl.KScreenSizeWidth, (int)Gl.KScreenSizeHeight);
             mTextGraphics = Graphics.FromImage(mTextBuffer);
             mTextGraphics.SmoothingMode = SmoothingMode.AntiAlias;
             mTextGraphics.SmoothingMode = SmoothingMode.HighQuality;
