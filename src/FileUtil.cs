@@ -63,19 +63,19 @@ namespace AndroidSkinTool
             switch (style)
             {
                 case TWidgetStyle.EWidgetStyle_4x1:
-                    oldName = oldName + "widget_4x1_bkg.png";
+                    oldName = oldName + KPicBack4x1File;
                     break;
 
                 case TWidgetStyle.EWidgetStyle_4x2:
-                    oldName = oldName + "widget_4x2_bkg.png";
+                    oldName = oldName + KPicBack4x2File;
                     break;
 
                 case TWidgetStyle.EWidgetStyle_5x1:
-                    oldName = oldName + "widget_5x1_bkg.png";
+                    oldName = oldName + KPicBack5x1File;
                     break;
 
                 case TWidgetStyle.EWidgetStyle_5x2:
-                    oldName = oldName + "widget_5x2_bkg.png";
+                    oldName = oldName + KPicBack5x2File;
                     break;
             }
             deleteIfNoNull(oldName);
@@ -98,19 +98,19 @@ namespace AndroidSkinTool
         /// </summary>
         public static void generateBg5x1File()
         {
-            string oldFile = mSkinPath + "widget_4x1_bkg.png";
+            string oldFile = mSkinPath + KPicBack4x1File;
             if (File.Exists(oldFile))
             {
-                copyFile(oldFile, mSkinPath + "widget_5x1_bkg.png");
+                copyFile(oldFile, mSkinPath + KPicBack5x1File);
             }
         }
 
         public static void generateBg5x2File()
         {
-            string oldFile = mSkinPath + "widget_4x2_bkg.png";
+            string oldFile = mSkinPath + KPicBack4x2File;
             if (File.Exists(oldFile))
             {
-                copyFile(oldFile, mSkinPath + "widget_5x2_bkg.png");
+                copyFile(oldFile, mSkinPath + KPicBack5x2File);
             }
         }
 
@@ -143,7 +143,7 @@ namespace AndroidSkinTool
         {
             try
             {
-                if (!Directory.Exists(mSkinToolPath + "system"))
+                if (!Directory.Exists(mSkinToolPath + KSrcSkinFolder))
                 {
                     MessageBox.Show("原始资源文件已不存在, 请上官方论坛重新下载!");
                     return false;
@@ -155,8 +155,8 @@ namespace AndroidSkinTool
                 }
                 // Relies on mSkinName ending in ".mja", as setSkinPath guarantees. Without it,
                 // IndexOf returns -1 and Remove throws, which the catch reports.
-                string skinName = mSkinName.Remove(mSkinName.IndexOf(".mja"));
-                copyDirectory(mSkinToolPath + "system", mSkinToolPath + skinName);
+                string skinName = mSkinName.Remove(mSkinName.IndexOf(KSkinNameExtend));
+                copyDirectory(mSkinToolPath + KSrcSkinFolder, mSkinToolPath + skinName);
             }
             catch (Exception exception)
             {
@@ -177,12 +177,12 @@ namespace AndroidSkinTool
 
         public static string getAdbFile()
         {
-            return (mSkinToolPath + "adb.txt");
+            return (mSkinToolPath + KAdbFile);
         }
 
         public static string getIntroductionFile()
         {
-            return (mSkinToolPath + "皮肤工具使用说明.docx");
+            return (mSkinToolPath + KIntroductionFile);
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace AndroidSkinTool
             mSkinPath = path + KPathSplit;
             int pos = path.LastIndexOf(KPathSplit);
             mSkinName = path.Substring(pos + 1);
-            mSkinName = mSkinName + ".mja";
+            mSkinName = mSkinName + KSkinNameExtend;
         }
 
         public static string getSkinName()
@@ -209,7 +209,7 @@ namespace AndroidSkinTool
 
         public static string getSettingFile()
         {
-            return mSkinPath + "setting.xml";
+            return mSkinPath + KSettingFileName;
         }
 
         /// <summary>
@@ -219,11 +219,11 @@ namespace AndroidSkinTool
         /// </summary>
         public static string getTempDir()
         {
-            if (!Directory.Exists("temp"))
+            if (!Directory.Exists(KTempFolder))
             {
-                Directory.CreateDirectory("temp");
+                Directory.CreateDirectory(KTempFolder);
             }
-            mTempDir = mSkinToolPath + "temp" + KPathSplit;
+            mTempDir = mSkinToolPath + KTempFolder + KPathSplit;
             return mTempDir;
         }
 
@@ -232,11 +232,11 @@ namespace AndroidSkinTool
         /// </summary>
         public static string getFontDir()
         {
-            if (!Directory.Exists("fonts"))
+            if (!Directory.Exists(KFontFolder))
             {
-                Directory.CreateDirectory("fonts");
+                Directory.CreateDirectory(KFontFolder);
             }
-            string path = mSkinToolPath + "fonts" + KPathSplit;
+            string path = mSkinToolPath + KFontFolder + KPathSplit;
             return path;
         }
 
@@ -247,7 +247,7 @@ namespace AndroidSkinTool
         public static void init()
         {
             mSkinToolPath = Directory.GetCurrentDirectory() + KPathSplit;
-            mSkinElementPath = mSkinToolPath + "皮肤素材" + KPathSplit;
+            mSkinElementPath = mSkinToolPath + KSkinElementsFolder + KPathSplit;
         }
 
         public static string getSkinToolPath()
@@ -257,7 +257,7 @@ namespace AndroidSkinTool
 
         public static string getDefaultBackPicPath()
         {
-            return (mSkinToolPath + "皮肤素材" + KPathSplit + "default_back.png");
+            return (mSkinToolPath + KSkinElementsFolder + KPathSplit + KDefaultBackFile);
         }
 
         public static string getSkinElementPath()

@@ -73,35 +73,35 @@ namespace AndroidSkinTool
             mUseOrgNumIcon = true;
             mUseOrgBackground = false;
             mUseOrgWeatherIcon = true;
-            Typeface = "Droid.ttf";
-            mScreenTypeStrings.Add("240*320");
-            mScreenTypeStrings.Add("240*400");
-            mScreenTypeStrings.Add("320*480");
-            mScreenTypeStrings.Add("480*800");
-            mScreenTypeStrings.Add("480*854");
-            mScreenTypeStrings.Add("540*960");
-            mScreenTypeStrings.Add("600*1024");
-            mScreenTypeStrings.Add("640*960");
-            mScreenTypeStrings.Add("720*1184");
-            mScreenTypeStrings.Add("720*1280");
-            mScreenTypeStrings.Add("800*1280");
+            Typeface = TypefaceDefault;
+            mScreenTypeStrings.Add(RESOLUTION_240x320);
+            mScreenTypeStrings.Add(RESOLUTION_240x400);
+            mScreenTypeStrings.Add(RESOLUTION_320x480);
+            mScreenTypeStrings.Add(RESOLUTION_480x800);
+            mScreenTypeStrings.Add(RESOLUTION_480x854);
+            mScreenTypeStrings.Add(RESOLUTION_540x960);
+            mScreenTypeStrings.Add(RESOLUTION_600x1024);
+            mScreenTypeStrings.Add(RESOLUTION_640x960);
+            mScreenTypeStrings.Add(RESOLUTION_720x1184);
+            mScreenTypeStrings.Add(RESOLUTION_720x1280);
+            mScreenTypeStrings.Add(RESOLUTION_800x1280);
             // One example per resolution, in the same order as mScreenTypeStrings. Both lists must
             // stay the same length.
-            mScreenTypeExamples.Add("机型: HTC G4,G8等");
-            mScreenTypeExamples.Add("机型: 三星i5801等");
-            mScreenTypeExamples.Add("机型: HTC G1,G2,G3等");
-            mScreenTypeExamples.Add("机型: HTC G8等");
-            mScreenTypeExamples.Add("机型: MOTO ME811等");
-            mScreenTypeExamples.Add("机型: HTC G14,G18等");
-            mScreenTypeExamples.Add("机型: HTC Flyer等");
-            mScreenTypeExamples.Add("机型: 魅族 M9等");
-            mScreenTypeExamples.Add("机型: 三星Galaxy Nexus等");
-            mScreenTypeExamples.Add("机型: MOTO XT928等");
-            mScreenTypeExamples.Add("机型: 三星 Galaxy Note");
-            mWidgetStyleString.Add("4x1");
-            mWidgetStyleString.Add("4x2");
-            mWidgetStyleString.Add("5x1");
-            mWidgetStyleString.Add("5x2");
+            mScreenTypeExamples.Add(KSceenExample_240x320);
+            mScreenTypeExamples.Add(KSceenExample_240x400);
+            mScreenTypeExamples.Add(KSceenExample_320x480);
+            mScreenTypeExamples.Add(KSceenExample_480x800);
+            mScreenTypeExamples.Add(KSceenExample_480x854);
+            mScreenTypeExamples.Add(KSceenExample_540x960);
+            mScreenTypeExamples.Add(KSceenExample_600x1024);
+            mScreenTypeExamples.Add(KSceenExample_640x960);
+            mScreenTypeExamples.Add(KSceenExample_720x1184);
+            mScreenTypeExamples.Add(KSceenExample_720x1280);
+            mScreenTypeExamples.Add(KSceenExample_800x1280);
+            mWidgetStyleString.Add(WIDGET_TEXT_4x1);
+            mWidgetStyleString.Add(WIDGET_TEXT_4x2);
+            mWidgetStyleString.Add(WIDGET_TEXT_5x1);
+            mWidgetStyleString.Add(WIDGET_TEXT_5x2);
         }
 
         /// <summary>
