@@ -511,7 +511,7 @@ namespace AndroidSkinTool
         /// Runs bmconv.exe from bmpOutDir with the built argument string and blocks until it exits,
         /// so the multi-bitmap file is complete when GenerateMBM returns.
         /// </summary>
-        private void GenerateMbm0(string workdir, string arg)
+        private void RunBmconv(string workdir, string arg)
         {
             ProcessStartInfo start = new ProcessStartInfo("bmconv.exe");
 
@@ -613,7 +613,7 @@ namespace AndroidSkinTool
                 }
                 arg = arg + "/8MJ_" + name + "_mask.bmp  ";
             }
-            GenerateMbm0(bmpOutDir, arg);
+            RunBmconv(bmpOutDir, arg);
             
         }
         /// <summary>
@@ -639,7 +639,7 @@ namespace AndroidSkinTool
                 arg = arg + "/c16MJ_" + name + ".bmp  ";
                 arg = arg + "/8MJ_" + name + "_mask.bmp  ";
             }
-            GenerateMbm0(bmpOutDir, arg);
+            RunBmconv(bmpOutDir, arg);
 
         }
 

@@ -73,8 +73,8 @@ namespace AndroidSkinTool
             }
             foreach (BmpInfo bmpInfo in inSrc.mBmpDrawList)
             {
-                BmpInfo info2 = new BmpInfo(bmpInfo);
-                this.mBmpDrawList.Add(info2);
+                BmpInfo item = new BmpInfo(bmpInfo);
+                this.mBmpDrawList.Add(item);
             }
         }
 

@@ -555,12 +555,12 @@ namespace AndroidSkinTool.Forms
             {
                 for (var i = mCurSkinInfo.mBmpDrawList.Count - 1; i >= 0; i--)
                 {
-                    BmpInfo mBmpInfo = mCurSkinInfo.mBmpDrawList[i];
-                    if (mBmpInfo.IsPointInMyRect(mouseEvent.Location))
+                    BmpInfo bmpInfo = mCurSkinInfo.mBmpDrawList[i];
+                    if (bmpInfo.IsPointInMyRect(mouseEvent.Location))
                     {
                         selectedIndex = i;
 
-                        mSelectedFieldInfo = mBmpInfo;
+                        mSelectedFieldInfo = bmpInfo;
                         break;
                     }
                 }
@@ -775,11 +775,11 @@ namespace AndroidSkinTool.Forms
                 MessageBox.Show("每个皮肤只能有一个背景图片");
                 return;
             }
-            var mBmpInfo = new BmpInfo(type);
-            mCurSkinInfo.mBmpDrawList.Add(mBmpInfo);
+            var bmpInfo = new BmpInfo(type);
+            mCurSkinInfo.mBmpDrawList.Add(bmpInfo);
             NowClickBtn = null;
 
-            lstBmpUnits.Items.Add(mBmpInfo.getBmpDesp());
+            lstBmpUnits.Items.Add(bmpInfo.getBmpDesp());
 
             lstBmpUnits.ClearSelected();
             lstBmpUnits.SelectedIndex = lstBmpUnits.Items.Count - 1;
@@ -831,9 +831,9 @@ namespace AndroidSkinTool.Forms
             {
                 mInit = true;
                 DisableComponentInMultiChoiceMode();
-                foreach (BmpInfo mBmpInfo in mCurSkinInfo.mBmpDrawList )
+                foreach (BmpInfo bmpInfo in mCurSkinInfo.mBmpDrawList )
                 {
-                    mBmpInfo.setHighLight(false);
+                    bmpInfo.setHighLight(false);
                 }
                 // In Ctrl mode, only the multi-selected bitmaps are highlighted and single-item
                 // editors are disabled, since their values apply to one element.
@@ -842,8 +842,8 @@ namespace AndroidSkinTool.Forms
                     ListBox.SelectedIndexCollection indices = lstBmpUnits.SelectedIndices;
                     for (int i = 0; i < indices.Count; i++)
                     {
-                        BmpInfo mBmpInfo = mCurSkinInfo.mBmpDrawList[indices[i]];
-                        mBmpInfo.setHighLight(true);
+                        BmpInfo bmpInfo = mCurSkinInfo.mBmpDrawList[indices[i]];
+                        bmpInfo.setHighLight(true);
                     }
 
                     mInit = false;
@@ -964,55 +964,55 @@ namespace AndroidSkinTool.Forms
 
             for (int i = 0; i < mCurSkinInfo.mBmpDrawList.Count; i++)
             {
-                BmpInfo mBmpInfo = mCurSkinInfo.mBmpDrawList[i];
+                BmpInfo bmpInfo = mCurSkinInfo.mBmpDrawList[i];
 
                 var basedBmpInfo = this.baseSkinInfo.mBmpDrawList[i];
-                mBmpInfo.mWidth = (int)Math.Round(basedBmpInfo.mWidth * step * clickCount) + basedBmpInfo.mWidth;
-                if (mBmpInfo.mWidth > (int)ncd_width.Maximum)
+                bmpInfo.mWidth = (int)Math.Round(basedBmpInfo.mWidth * step * clickCount) + basedBmpInfo.mWidth;
+                if (bmpInfo.mWidth > (int)ncd_width.Maximum)
                 {
-                    mBmpInfo.mWidth = (int)ncd_width.Maximum;
+                    bmpInfo.mWidth = (int)ncd_width.Maximum;
                 }
 
-                if (mBmpInfo.mWidth < ncd_width.Minimum)
+                if (bmpInfo.mWidth < ncd_width.Minimum)
                 {
-                    mBmpInfo.mWidth = (int)ncd_width.Minimum;
+                    bmpInfo.mWidth = (int)ncd_width.Minimum;
                 }
                 
-                mBmpInfo.mHeight = (int)Math.Round(basedBmpInfo.mHeight * step * clickCount) + basedBmpInfo.mHeight;
-                if (mBmpInfo.mHeight > (int)ncd_height.Maximum)
+                bmpInfo.mHeight = (int)Math.Round(basedBmpInfo.mHeight * step * clickCount) + basedBmpInfo.mHeight;
+                if (bmpInfo.mHeight > (int)ncd_height.Maximum)
                 {
-                    mBmpInfo.mHeight = (int)ncd_height.Maximum;
+                    bmpInfo.mHeight = (int)ncd_height.Maximum;
                 }
                
-                if (mBmpInfo.mHeight < ncd_height.Minimum)
+                if (bmpInfo.mHeight < ncd_height.Minimum)
                 {
-                    mBmpInfo.mHeight = (int)ncd_height.Minimum;
+                    bmpInfo.mHeight = (int)ncd_height.Minimum;
                 }
 
                 movedDistanceX = (int)Math.Round(basedBmpInfo.mX * step * clickCount);
 
-                mBmpInfo.mX = movedDistanceX + basedBmpInfo.mX;
-                if (mBmpInfo.mX > ncd_x.Maximum)
+                bmpInfo.mX = movedDistanceX + basedBmpInfo.mX;
+                if (bmpInfo.mX > ncd_x.Maximum)
                 {
-                    mBmpInfo.mX = (int)ncd_x.Maximum;
+                    bmpInfo.mX = (int)ncd_x.Maximum;
                 }
 
-                if (mBmpInfo.mX < ncd_x.Minimum)
+                if (bmpInfo.mX < ncd_x.Minimum)
                 {
-                    mBmpInfo.mX = (int)ncd_x.Minimum;
+                    bmpInfo.mX = (int)ncd_x.Minimum;
                 }
 
                 movedDistanceY = (int)Math.Round(basedBmpInfo.mY * step * clickCount);
 
-                mBmpInfo.mY = movedDistanceY + basedBmpInfo.mY;
-                if (mBmpInfo.mY > ncd_y.Maximum)
+                bmpInfo.mY = movedDistanceY + basedBmpInfo.mY;
+                if (bmpInfo.mY > ncd_y.Maximum)
                 {
-                    mBmpInfo.mY = (int)ncd_y.Maximum;
+                    bmpInfo.mY = (int)ncd_y.Maximum;
                 }
 
-                if (mBmpInfo.mY < ncd_y.Minimum)
+                if (bmpInfo.mY < ncd_y.Minimum)
                 {
-                    mBmpInfo.mY = (int)ncd_y.Minimum;
+                    bmpInfo.mY = (int)ncd_y.Minimum;
                 }
             }
             int px = 0;
@@ -1081,35 +1081,35 @@ namespace AndroidSkinTool.Forms
             int movedDistanceX = 0;
             int movedDistanceY = 0;
 
-            foreach (BmpInfo mBmpInfo in mCurSkinInfo.mBmpDrawList)
+            foreach (BmpInfo bmpInfo in mCurSkinInfo.mBmpDrawList)
             {
-                mBmpInfo.mWidth -= (int)Math.Round(mBmpInfo.mWidth * step);
-                if (mBmpInfo.mWidth < ncd_width.Minimum)
+                bmpInfo.mWidth -= (int)Math.Round(bmpInfo.mWidth * step);
+                if (bmpInfo.mWidth < ncd_width.Minimum)
                 {
-                    mBmpInfo.mWidth = (int)ncd_width.Minimum;
+                    bmpInfo.mWidth = (int)ncd_width.Minimum;
                 }
 
-                mBmpInfo.mHeight -= (int)Math.Round(mBmpInfo.mHeight * step);
-                if (mBmpInfo.mHeight < ncd_height.Minimum)
+                bmpInfo.mHeight -= (int)Math.Round(bmpInfo.mHeight * step);
+                if (bmpInfo.mHeight < ncd_height.Minimum)
                 {
-                    mBmpInfo.mHeight = (int)ncd_height.Minimum;
+                    bmpInfo.mHeight = (int)ncd_height.Minimum;
                 }
-                if (mBmpInfo.getBmpType() != TBmpType.ETypeBackground)
+                if (bmpInfo.getBmpType() != TBmpType.ETypeBackground)
                 {
-                    movedDistanceX = (int)Math.Round(mBmpInfo.mX * step);
-                    mBmpInfo.mX -= movedDistanceX;
+                    movedDistanceX = (int)Math.Round(bmpInfo.mX * step);
+                    bmpInfo.mX -= movedDistanceX;
 
-                    if (mBmpInfo.mX < ncd_x.Minimum)
+                    if (bmpInfo.mX < ncd_x.Minimum)
                     {
-                        mBmpInfo.mX = (int)ncd_x.Minimum;
+                        bmpInfo.mX = (int)ncd_x.Minimum;
                     }
 
-                    movedDistanceY = (int)Math.Round(mBmpInfo.mY * step);
-                    mBmpInfo.mY -= movedDistanceY;
+                    movedDistanceY = (int)Math.Round(bmpInfo.mY * step);
+                    bmpInfo.mY -= movedDistanceY;
 
-                    if (mBmpInfo.mY < ncd_y.Minimum)
+                    if (bmpInfo.mY < ncd_y.Minimum)
                     {
-                        mBmpInfo.mY = (int)ncd_y.Minimum;
+                        bmpInfo.mY = (int)ncd_y.Minimum;
                     }
                 }
             }
