@@ -117,7 +117,6 @@ namespace AndroidSkinTool
 
         public static int[] getSelectIndicesByType(TBmpType type)
         {
-            int[] indices;
             int curCategory = 0;
             int curItemIndex = 0;
             int itemDetailType = (int)type;
@@ -151,8 +150,7 @@ namespace AndroidSkinTool
                 curCategory = 5;
                 curItemIndex = itemDetailType - (int)TBmpType.ETypeWeatherIcon2Cur;
             }
-            indices = new int[] { curCategory, curItemIndex };
-            return indices;
+            return new int[] { curCategory, curItemIndex };
         }
 
         public static int getCategoryByType(TBmpType type)

@@ -236,8 +236,7 @@ namespace AndroidSkinTool
             {
                 Directory.CreateDirectory(KFontFolder);
             }
-            string path = mSkinToolPath + KFontFolder + KPathSplit;
-            return path;
+            return mSkinToolPath + KFontFolder + KPathSplit;
         }
 
         /// <summary>

@@ -83,8 +83,7 @@ namespace AndroidSkinTool
         /// </summary>
         public SkinInfo clone()
         {
-            SkinInfo info = new SkinInfo(this, this.mScreenType);
-            return info;
+            return new SkinInfo(this, this.mScreenType);
         }
         
         /// <summary>

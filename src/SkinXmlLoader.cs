@@ -652,8 +652,7 @@ namespace AndroidSkinTool
             }
             WidgetDetail srcDetail = WidgetInfo.getDeskTopDetail(srcType, style);
             WidgetDetail destDetail = WidgetInfo.getDeskTopDetail(desType, style);
-            double d = ((double)destDetail.mWidgetRealSizePx.Width) / ((double)srcDetail.mWidgetRealSizePx.Width);
-            return d;
+            return (double)destDetail.mWidgetRealSizePx.Width / srcDetail.mWidgetRealSizePx.Width;
         }
 
         /// <summary>
@@ -691,8 +690,6 @@ namespace AndroidSkinTool
             {
                 this.mSkinTypeList.Add(other.clone());
             }
-            otherStyles.Clear();
-            otherStyles = null;
             FileUtil.generateBg5x2File();
             return true;
         }
@@ -727,8 +724,6 @@ namespace AndroidSkinTool
             {
                 this.mSkinTypeList.Add(other.clone());
             }
-            otherStyles.Clear();
-            otherStyles = null;
             FileUtil.generateBg5x1File();
             return true;
         }
@@ -764,8 +759,6 @@ namespace AndroidSkinTool
             {
                 this.mSkinTypeList.Add(other.clone());
             }
-            otherStyles.Clear();
-            otherStyles = null;
             return true;
         }
 

@@ -140,7 +140,6 @@ namespace AndroidSkinTool.Forms
                             this.mBmpGraphics.DrawRectangle(System.Drawing.Pens.Blue, drawX, drawY, drawWidth, drawHeight);
                         }
                         image.Dispose();
-                        image = null;
                         break;
                     }
                     catch (System.Exception)
@@ -867,8 +866,7 @@ namespace AndroidSkinTool.Forms
             {
                 return null;
             }
-            SkinInfo skin = this.mSkinXmlLoader.GetSkin(Gl.mCurScreenType, Gl.mCurWidgetStyle);
-            return skin;
+            return this.mSkinXmlLoader.GetSkin(Gl.mCurScreenType, Gl.mCurWidgetStyle);
         }
         private void cb_type_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -53,10 +53,7 @@ namespace AndroidSkinTool.Forms
                 // short name, so the package can find them by that name.
                 if (!FileUtil.getSkinPath().Equals(dirInPath + FileUtil.KPathSplit))
                 {
-                    string customeBitmapPath = "";
-                    selectedBmpInfo.mCusTomBmpName = dlg.SafeFileName;
-                    customeBitmapPath = FileUtil.getSkinPath() + dlg.SafeFileName;
-                    FileUtil.copyFile(dlg.FileName, customeBitmapPath);
+                    FileUtil.copyFile(dlg.FileName, FileUtil.getSkinPath() + dlg.SafeFileName);
                 }
 
                 selectedBmpInfo.loadCustomBmpInfo(dlg.SafeFileName);
@@ -968,7 +965,7 @@ namespace AndroidSkinTool.Forms
 
                 var basedBmpInfo = this.baseSkinInfo.mBmpDrawList[i];
                 bmpInfo.mWidth = (int)Math.Round(basedBmpInfo.mWidth * step * clickCount) + basedBmpInfo.mWidth;
-                if (bmpInfo.mWidth > (int)ncd_width.Maximum)
+                if (bmpInfo.mWidth > ncd_width.Maximum)
                 {
                     bmpInfo.mWidth = (int)ncd_width.Maximum;
                 }
@@ -979,7 +976,7 @@ namespace AndroidSkinTool.Forms
                 }
                 
                 bmpInfo.mHeight = (int)Math.Round(basedBmpInfo.mHeight * step * clickCount) + basedBmpInfo.mHeight;
-                if (bmpInfo.mHeight > (int)ncd_height.Maximum)
+                if (bmpInfo.mHeight > ncd_height.Maximum)
                 {
                     bmpInfo.mHeight = (int)ncd_height.Maximum;
                 }

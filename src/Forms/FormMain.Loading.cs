@@ -25,14 +25,12 @@ namespace AndroidSkinTool.Forms
         {
             mInit = true;
             DesUtil.setHasEncrypt(false);
-            mSkinXmlLoader = null;
             mSkinXmlLoader = new SkinXmlLoader();
             String settingFile = FileUtil.getSettingFile();
             if (File.Exists(settingFile))
             {
                 mSkinXmlLoader.GetSkinInfoFromDirectory(settingFile);
                 String tempDir = FileUtil.getTempDir();
-                String tempSettingFile = tempDir + "setting.xml";
                 //旧（车机）格式，需要加密转换
                 if (mSkinXmlLoader.mSkinTypeList.Count == 0)
                 {
@@ -320,8 +318,7 @@ namespace AndroidSkinTool.Forms
                 name = Path.GetFileName(file);
             }
             //完整文件名
-            String tempFile = FileUtil.getTempDir()+ name;
-            return tempFile;
+            return FileUtil.getTempDir()+ name;
         }
 
         /// <summary>
@@ -976,7 +973,6 @@ namespace AndroidSkinTool.Forms
 
             if (cd.ShowDialog() == DialogResult.OK)
             {
-                mBkgImage = null;
                 // A plain colour background uses the same 360x600 canvas size that
                 // LoadBackgroundImage enforces.
                 mBkgImage = new Bitmap((int)Gl.KScreenSizeWidth, (int)Gl.KScreenSizeHeight);
@@ -991,7 +987,6 @@ namespace AndroidSkinTool.Forms
 
         private void btnEraseBg_Click(object sender, EventArgs e)
         {
-            mBkgImage = null;
             mBkgImage = new Bitmap((int)Gl.KScreenSizeWidth, (int)Gl.KScreenSizeHeight);
 
             Graphics g = Graphics.FromImage(mBkgImage);
