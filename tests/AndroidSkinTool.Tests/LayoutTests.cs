@@ -9,8 +9,7 @@ using Xunit;
 namespace AndroidSkinTool.Tests
 {
     /// <summary>
-    /// Jobs 4 to 12: resolutions and styles, text and picture elements, their attributes and
-    /// positions.
+    /// Resolutions and styles, text and picture elements, their attributes and positions.
     /// </summary>
     public class LayoutTests
     {

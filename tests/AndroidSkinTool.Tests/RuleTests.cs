@@ -9,7 +9,7 @@ using Xunit;
 namespace AndroidSkinTool.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on: the ordered category map, the shadow blur, the saved text
+    /// The rules the editor rests on: the ordered category map, the shadow blur, the saved text
     /// attributes and the dialogs' refusals.
     /// </summary>
     public class RuleTests

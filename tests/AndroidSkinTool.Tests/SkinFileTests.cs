@@ -12,8 +12,8 @@ using Xunit;
 namespace AndroidSkinTool.Tests
 {
     /// <summary>
-    /// Jobs 13 to 20: official elements, the preview background, fonts, saving, packing, the
-    /// 生成… and 帮助 menus and leaving.
+    /// Official elements, the preview background, fonts, saving, packing, the 生成… and 帮助
+    /// menus and leaving.
     /// </summary>
     public class SkinFileTests
     {

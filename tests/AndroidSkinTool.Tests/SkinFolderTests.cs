@@ -8,7 +8,7 @@ using Xunit;
 namespace AndroidSkinTool.Tests
 {
     /// <summary>
-    /// Jobs 1 to 3: the start dialog, new skins and opening skins.
+    /// The start dialog, new skins and opening skins.
     /// </summary>
     public class SkinFolderTests
     {
