@@ -1,16 +1,16 @@
 namespace AndroidSkinTool
 {
 	using System;
-	using global::System.Collections;
-	using global::System.Collections.Generic;
-	using global::System.ComponentModel;
-	using global::System.Diagnostics;
-	using global::System.Drawing;
-	using global::System.Text;
-	using global::System.Windows.Forms;
-	using global::System.IO;
-	using global::System.Xml;
-	using global::System.Globalization;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.ComponentModel;
+	using System.Diagnostics;
+	using System.Drawing;
+	using System.Text;
+	using System.Windows.Forms;
+	using System.IO;
+	using System.Xml;
+	using System.Globalization;
 	using Forms;
 	using ICSharpCode.SharpZipLib.Zip;
 

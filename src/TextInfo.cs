@@ -1,7 +1,7 @@
 namespace AndroidSkinTool
 {
     using System;
-    using global::System.Drawing;
+    using System.Drawing;
 
     /// <summary>
     /// One text element of a layout, with its position, font, colour and shadow settings.
