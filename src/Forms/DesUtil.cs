@@ -102,14 +102,14 @@ namespace AndroidSkinTool.Forms
             DESCryptoServiceProvider csp = new DESCryptoServiceProvider();
             csp.Mode = CipherMode.ECB;
             byte[] srcData = File.ReadAllBytes(srcFile);
-            MemoryStream fs = new MemoryStream();
+            MemoryStream ms = new MemoryStream();
             try
             {
-                CryptoStream cStream = new CryptoStream(fs, csp.CreateDecryptor(bKey, null), CryptoStreamMode.Write);
+                CryptoStream cStream = new CryptoStream(ms, csp.CreateDecryptor(bKey, null), CryptoStreamMode.Write);
                 cStream.Write(srcData, 0, srcData.Length);
                 cStream.FlushFinalBlock();
-                fs.Position = 0;
-                return fs;
+                ms.Position = 0;
+                return ms;
             }
             catch (Exception)
             {

@@ -388,8 +388,8 @@ namespace AndroidSkinTool.Forms
             {
                 return;
             }
-            SaveFileDialog dir = openSaveFileDialog();
-            if (dir.ShowDialog() != DialogResult.OK)
+            SaveFileDialog saveDialog = openSaveFileDialog();
+            if (saveDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
@@ -397,7 +397,7 @@ namespace AndroidSkinTool.Forms
             // if there is an old verify.xml, delete it
             File.Delete(FileUtil.getSkinPath() + "verify.xml");
             
-            string filename = dir.FileName;
+            string filename = saveDialog.FileName;
             string[] sourcefile = System.IO.Directory.GetFiles(FileUtil.getSkinPath(), "*.*",
                     System.IO.SearchOption.TopDirectoryOnly);//获取源文件绝对路径
 
