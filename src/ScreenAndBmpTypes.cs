@@ -1,7 +1,3 @@
-using System.Drawing.Imaging;
-using ICSharpCode.SharpZipLib.Zip;
-using System.Xml.Serialization;
-
 namespace AndroidSkinTool
 {
     /// <summary>
